@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
+using DRAROREL_Setting;
 
 namespace PrilaFen
 {
@@ -18,7 +19,7 @@ namespace PrilaFen
     /// </summary>
     internal class Cregeditry
     {
-        LocalizationClass.StringProvider m_stringProvider = LocalizationClass.StringProvider.GetInstance();
+        DRAROREL_Setting.LocalizationClass.StringProvider m_stringProvider = DRAROREL_Setting.LocalizationClass.StringProvider.GetInstance();
 
         //读取图标的大小
         public static int iBigIconSize = 96;

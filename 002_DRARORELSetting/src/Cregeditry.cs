@@ -69,7 +69,7 @@ namespace DRAROREL_Setting
 
             if (!GetXmlData(ref vXmlInfoList))
             {
-                System.Windows.MessageBox.Show(Cregeditry.m_strxmlwarning);
+                System.Windows.Forms.MessageBox.Show(Cregeditry.m_strxmlwarning);
                 return false;
             }
             //先读ｒｕｌｅ。进行替换处理
@@ -244,7 +244,7 @@ namespace DRAROREL_Setting
             List<StructAppInfo> vXmlInfoList2 = new List<StructAppInfo>();
             if (!GetXmlData(ref vXmlInfoList))
             {
-                System.Windows.MessageBox.Show(m_strxmlwarning);
+                System.Windows.Forms.MessageBox.Show(m_strxmlwarning);
                 return false;
             }
             // Only catalogue entries whose file exists go into vXmlInfoList2. There is no
@@ -849,7 +849,7 @@ namespace DRAROREL_Setting
                 // the file again.
                 if (!GetXmlData(ref vXmlInfoList))
                 {
-                    System.Windows.MessageBox.Show(m_strxmlwarning);
+                    System.Windows.Forms.MessageBox.Show(m_strxmlwarning);
                     return false;
                 }
                 // Its result is not checked, so reset reports success even if the rebuild failed.

@@ -1022,6 +1022,15 @@ namespace DRAROREL_Setting
 		#endregion
 
         /// <summary>
+        ///  アプリケーションのエントリポイント
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new MainForm());
+        }
+
+        /// <summary>
         ///  メイン画面コンストラクタ
         /// </summary>
         public MainForm()
@@ -1034,8 +1043,8 @@ namespace DRAROREL_Setting
                 // Each path becomes absolute once, here. The loop uses the Up array's length for
                 // both arrays, so both must keep four entries in the order disabled, normal,
                 // hover, pressed.
-                m_strIconPath_Up[i] = Application.StartupPath + m_strIconPath_Up[i];
-                m_strIconPath_Down[i] = Application.StartupPath + m_strIconPath_Down[i];
+                m_strIconPath_Up[i] = (Application.StartupPath + m_strIconPath_Up[i]).Replace('\\', Path.DirectorySeparatorChar);
+                m_strIconPath_Down[i] = (Application.StartupPath + m_strIconPath_Down[i]).Replace('\\', Path.DirectorySeparatorChar);
             }
 
             //アプリケーションリストを取得

@@ -61,7 +61,7 @@ namespace DRAROREL_Setting
             {
                 // Runs once per instance, turning each relative entry into an absolute path, e.g.
                 // a startup path of C:\App gives C:\App\Icon\normal_03.png.
-                m_strIconPath[i] = Application.StartupPath + m_strIconPath[i];
+                m_strIconPath[i] = (Application.StartupPath + m_strIconPath[i]).Replace('\\', Path.DirectorySeparatorChar);
             }
 
         }

@@ -202,7 +202,7 @@ namespace DRAROREL_Setting
             {
                 rk.Close();
 
-                System.Windows.MessageBox.Show(m_stringProvider.XmlWarningText);
+                System.Windows.Forms.MessageBox.Show(m_stringProvider.XmlWarningText);
                 return false;
             }
 
@@ -790,7 +790,7 @@ namespace DRAROREL_Setting
            
             if (!GetXmlData(ref vXmlApps))
             {
-                System.Windows.MessageBox.Show(m_stringProvider.XmlWarningText);
+                System.Windows.Forms.MessageBox.Show(m_stringProvider.XmlWarningText);
                 return false;
             }
             
@@ -964,7 +964,7 @@ namespace DRAROREL_Setting
 
             if (!GetXmlData(ref vecTempXmlList))
             {
-                System.Windows.MessageBox.Show(m_stringProvider.XmlWarningText);
+                System.Windows.Forms.MessageBox.Show(m_stringProvider.XmlWarningText);
                 return false;
             }
 

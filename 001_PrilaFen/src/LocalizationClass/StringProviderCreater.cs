@@ -1,3 +1,5 @@
+using DRAROREL_Setting.LocalizationClass;
+
 namespace PrilaFen.LocalizationClass
 {
     class StringProviderCreater
