@@ -1,14 +1,14 @@
 #!/usr/bin/env bash
 # Builds both parts and the tests, then runs the tests under Mono with a temporary registry
 # (HOME for CurrentUser, MONO_REGISTRY_PATH for LocalMachine) and a display (Xvfb when none is set).
-# Last line: "N passed, N failed".
+# Arguments go to the xunit console runner (e.g. -method NAME). Last line: "N passed, N failed".
 set -eu
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -nologo -v quiet
 out=tests/bin/Debug/net48
 reg=$(mktemp -d)
 mkdir -p "$reg/home" "$reg/machine"
-run=(mono "$out/xunit.console.exe" "$out/Tests.dll" -noshadow)
+run=(mono "$out/xunit.console.exe" "$out/Tests.dll" -noshadow -noappdomain "$@")
 if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
 set +e
 HOME="$reg/home" MONO_REGISTRY_PATH="$reg/machine" MONO_IOMAP=all "${run[@]}" | tee "$reg/log"

@@ -207,7 +207,7 @@ namespace DRAROREL_Setting
             this.Name = "AddAppForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ユーザー選択アプリケーションの設定";
-            this.Shown += new System.EventHandler(this.AddAppForm_Shown);
+            this.Load += new System.EventHandler(this.AddAppForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pbDefaultIcon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbAppIcon)).EndInit();
             this.ResumeLayout(false);

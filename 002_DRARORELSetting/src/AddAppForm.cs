@@ -46,7 +46,7 @@ namespace DRAROREL_Setting
         /// <summary>
         /// 窗口显示时初始化应用状态
         /// </summary>
-        private void AddAppForm_Shown(object sender, EventArgs e)
+        private void AddAppForm_Load(object sender, EventArgs e)
         {
             btnBrowse.Focus();
             if (bIsModifyState)

@@ -83,7 +83,7 @@ namespace DRAROREL_Setting
             this.Name = "ChangeIconForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "アイコンの変更";
-            this.Shown += new System.EventHandler(this.ChangeIconForm_Shown);
+            this.Load += new System.EventHandler(this.ChangeIconForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

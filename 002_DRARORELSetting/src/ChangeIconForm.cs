@@ -63,7 +63,7 @@ namespace DRAROREL_Setting
             return rb;
         }
 
-        private void ChangeIconForm_Shown(object sender, EventArgs e)
+        private void ChangeIconForm_Load(object sender, EventArgs e)
         {
             // プログラムのアイコン
             m_rbAppIcon.Image = null;

@@ -126,16 +126,17 @@ namespace DRAROREL_Setting
             for (int i = 0; i < vXmlInfoListUser.Count; i++)
             {
                 ComMp = false;
-                // Matching is by exact AppId. The first stored entry with the same id wins and the
-                // rest are ignored.
+                // Matching is by AppId, with case ignored as in registry key names (Mono's
+                // registry gives them back in lower case). The first stored entry with the same id
+                // wins and the rest are ignored.
                 for (int j = 0; j < OldApps.Count; j++)
                 {
-                    if (vXmlInfoListUser[i].strAppId == OldApps[j].strAppId)
+                    if (string.Equals(vXmlInfoListUser[i].strAppId, OldApps[j].strAppId, StringComparison.OrdinalIgnoreCase))
                     {
                         // A stored UserDefine entry is kept, with a fresh small icon, only while
                         // its file still exists. Otherwise the catalogue entry replaces it but
                         // inherits the stored show order.
-                        if (OldApps[j].strAppId == "UserDefine")
+                        if (string.Equals(OldApps[j].strAppId, "UserDefine", StringComparison.OrdinalIgnoreCase))
                         {
                             if (File.Exists(OldApps[j].strAppPath))
                             {

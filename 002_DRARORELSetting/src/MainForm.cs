@@ -2035,6 +2035,8 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ上の位置に挿入
 					ListView_Main.Items.Insert(m_iCurSelItemNo-1, selectedListViewItem);
 					ListView_Main.EndUpdate();         
+					//移動したアイテムの位置を選択インデックスにする
+					m_iCurSelItemNo = selectedListViewItem.Index;
 				}
 			}
             else
@@ -2146,6 +2148,8 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ下の位置に挿入
 					ListView_Main.Items.Insert(m_iCurSelItemNo + 1, selectedListViewItem);
 					ListView_Main.EndUpdate();
+					//移動したアイテムの位置を選択インデックスにする
+					m_iCurSelItemNo = selectedListViewItem.Index;
 				}
 			}
             else
@@ -2588,7 +2592,7 @@ namespace DRAROREL_Setting
 						//アイテムを削除して新しい位置に挿入
 						ListView_Main.BeginUpdate();
 						ListView_Main.Items.Remove(_itemDnD);
-						ListView_Main.Items.Insert(itemOver.Index, _itemDnD);
+						ListView_Main.Items.Insert(ListView_Main.Items.IndexOf(itemOver), _itemDnD);
 						ListView_Main.EndUpdate();
 						//アプリケーション情報も同様に並べ替える
 						StructAppInfo temp = m_vRegistryInfoList[m_iItemDragBeforeNo];
@@ -2602,7 +2606,7 @@ namespace DRAROREL_Setting
 						//アイテムを削除して新しい位置に挿入
 						ListView_Main.BeginUpdate();
 						ListView_Main.Items.Remove(_itemDnD);
-						ListView_Main.Items.Insert(itemOver.Index + 1, _itemDnD);
+						ListView_Main.Items.Insert(ListView_Main.Items.IndexOf(itemOver) + 1, _itemDnD);
 						ListView_Main.EndUpdate();
 						//アプリケーション情報も同様に並べ替える
 						StructAppInfo temp = m_vRegistryInfoList[m_iItemDragBeforeNo];
@@ -3508,7 +3512,7 @@ namespace DRAROREL_Setting
 						//アイテムを削除して新しい位置に挿入
 						AMBListView_Main.BeginUpdate();
 						AMBListView_Main.Items.Remove(_AMLitemDnD);
-						AMBListView_Main.Items.Insert(itemOver.Index, _AMLitemDnD);
+						AMBListView_Main.Items.Insert(AMBListView_Main.Items.IndexOf(itemOver), _AMLitemDnD);
 						AMBListView_Main.EndUpdate();
 						//アプリケーション情報も同様に並べ替える
 						StructAppInfo temp = m_vVALBERIORegistryInfoList[m_iVALBERIOItemDragBeforeNo];
@@ -3522,7 +3526,7 @@ namespace DRAROREL_Setting
 						//アイテムを削除して新しい位置に挿入
 						AMBListView_Main.BeginUpdate();
 						AMBListView_Main.Items.Remove(_AMLitemDnD);
-						AMBListView_Main.Items.Insert(itemOver.Index + 1, _AMLitemDnD);
+						AMBListView_Main.Items.Insert(AMBListView_Main.Items.IndexOf(itemOver) + 1, _AMLitemDnD);
 						AMBListView_Main.EndUpdate();
 						//アプリケーション情報も同様に並べ替える
 						StructAppInfo temp = m_vVALBERIORegistryInfoList[m_iVALBERIOItemDragBeforeNo];
@@ -3876,6 +3880,8 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ下の位置に挿入
 					AMBListView_Main.Items.Insert(m_iVALBERIOCurSelItemNo + 1, selectedListViewItem);
 					AMBListView_Main.EndUpdate();
+					//移動したアイテムの位置を選択インデックスにする
+					m_iVALBERIOCurSelItemNo = selectedListViewItem.Index;
 				}
 			}
             else
@@ -3977,6 +3983,8 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ上の位置に挿入
 					AMBListView_Main.Items.Insert(m_iVALBERIOCurSelItemNo - 1, selectedListViewItem);
 					AMBListView_Main.EndUpdate();
+					//移動したアイテムの位置を選択インデックスにする
+					m_iVALBERIOCurSelItemNo = selectedListViewItem.Index;
 				}
 			}
             else

@@ -312,7 +312,7 @@ namespace DRAROREL_Setting
             this.Name = "VALBERIOAddAppForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "登録内容の編集";
-            this.Shown += new System.EventHandler(this.AddAppForm_Shown);
+            this.Load += new System.EventHandler(this.AddAppForm_Shown);
             this.Load += new System.EventHandler(this.AddAppForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pbSonyIcon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbAppIcon)).EndInit();
