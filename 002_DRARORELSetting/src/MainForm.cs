@@ -2035,8 +2035,10 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ上の位置に挿入
 					ListView_Main.Items.Insert(m_iCurSelItemNo-1, selectedListViewItem);
 					ListView_Main.EndUpdate();         
-					//移動したアイテムの位置を選択インデックスにする
+					//移動したアイテムの位置を選択インデックスにし、選択色を付け直す
+					ReSetColor();
 					m_iCurSelItemNo = selectedListViewItem.Index;
+					SetFocusColor();
 				}
 			}
             else
@@ -2148,8 +2150,10 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ下の位置に挿入
 					ListView_Main.Items.Insert(m_iCurSelItemNo + 1, selectedListViewItem);
 					ListView_Main.EndUpdate();
-					//移動したアイテムの位置を選択インデックスにする
+					//移動したアイテムの位置を選択インデックスにし、選択色を付け直す
+					ReSetColor();
 					m_iCurSelItemNo = selectedListViewItem.Index;
+					SetFocusColor();
 				}
 			}
             else
@@ -3880,8 +3884,10 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ下の位置に挿入
 					AMBListView_Main.Items.Insert(m_iVALBERIOCurSelItemNo + 1, selectedListViewItem);
 					AMBListView_Main.EndUpdate();
-					//移動したアイテムの位置を選択インデックスにする
+					//移動したアイテムの位置を選択インデックスにし、選択色を付け直す
+					ReSetVALBERIOColor();
 					m_iVALBERIOCurSelItemNo = selectedListViewItem.Index;
+					SetVALBERIOFocusColor();
 				}
 			}
             else
@@ -3983,8 +3989,10 @@ namespace DRAROREL_Setting
 					//削除したアイテムを一つ上の位置に挿入
 					AMBListView_Main.Items.Insert(m_iVALBERIOCurSelItemNo - 1, selectedListViewItem);
 					AMBListView_Main.EndUpdate();
-					//移動したアイテムの位置を選択インデックスにする
+					//移動したアイテムの位置を選択インデックスにし、選択色を付け直す
+					ReSetVALBERIOColor();
 					m_iVALBERIOCurSelItemNo = selectedListViewItem.Index;
+					SetVALBERIOFocusColor();
 				}
 			}
             else
