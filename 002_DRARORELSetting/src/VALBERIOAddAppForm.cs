@@ -345,8 +345,8 @@ namespace DRAROREL_Setting
         #endregion
 
         /// <summary>
-        /// Load runs before Shown. Every localized position, width and size must be an integer
-        /// string, or Convert.ToInt32 throws FormatException.
+        /// Runs on Load, like AddAppForm_Shown (each ShowDialog). Every localized position, width
+        /// and size must be an integer string, or Convert.ToInt32 throws FormatException.
         /// </summary>
         private void AddAppForm_Load(object sender, EventArgs e)
         {
