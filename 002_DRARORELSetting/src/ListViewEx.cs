@@ -64,7 +64,6 @@ namespace DRAROREL_Setting
 			ec.Control = control;
 			ec.Column = column;
 			ec.Row = row;
-			ec.Dock = DockStyle.None;
 			ec.Item = Items[row];
 			_embeddedControls.Add(ec);
 			Controls.Add(control);
@@ -117,17 +116,10 @@ namespace DRAROREL_Setting
 				cell.X += m_iCheckBoxWidth;
 				cell.Width -= m_iCheckBoxWidth;
 			}
-			if (ec.Dock == DockStyle.Fill)
+			Point p = new Point(cell.Left + (cell.Width - ec.Control.Width) / 2, cell.Top + (cell.Height - ec.Control.Height) / 2);
+			if (ec.Control.Location != p)
 			{
-				ec.Control.Bounds = cell;
-			}
-			else
-			{
-				Point p = new Point(cell.Left + (cell.Width - ec.Control.Width) / 2, cell.Top + (cell.Height - ec.Control.Height) / 2);
-				if (ec.Control.Location != p)
-				{
-					ec.Control.Location = p;
-				}
+				ec.Control.Location = p;
 			}
 		}
 
