@@ -14,7 +14,6 @@ set +e
 HOME="$reg/home" MONO_REGISTRY_PATH="$reg/machine" MONO_IOMAP=all "${run[@]}" | tee "$reg/log"
 code=${PIPESTATUS[0]}
 set -e
-rm -rf "$reg/home" "$reg/machine"
 summary=$(grep -E 'Total: [0-9]+' "$reg/log" | tail -n 1)
 num() { printf '%s\n' "$summary" | sed -E "s/.*$1: ([0-9]+).*/\\1/"; }
 if [ -n "$summary" ]; then
