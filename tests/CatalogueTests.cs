@@ -40,6 +40,28 @@ namespace Tests
             new Cregeditry().GetAppsInfolist(ref list);
             Assert.Equal(new[] { "設定されていません", "テレビ", "ビデオ" }, Names(list));
             Assert.Equal(new[] { 1, 2, 3 }, list.Select(a => a.iAppShowOrder));
+
+            // The media center entry is dropped where the hardware check fails, as it does here.
+            // Its drive-prefixed backslash path is here one file name in the working folder.
+            File.WriteAllText("mce", "mce");
+            File.Move("mce", @":\Windows\ehome\ehshell.exe");
+            string catalogue = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tools.xml");
+            string text = File.ReadAllText(catalogue);
+            File.Move(catalogue, catalogue + ".kept");
+            File.WriteAllText(catalogue, text.Replace("</TOOLS>", "<TOOL AppId=\"MCE\"><ApplicationPath>\\Windows\\ehome\\ehshell.exe</ApplicationPath>"
+                + "<ApplicationName>MCE</ApplicationName><WorkDirectory>\\Windows\\ehome</WorkDirectory><OptionStart></OptionStart><OptionEnd></OptionEnd>"
+                + "<IconFile></IconFile><IconID>0</IconID><IconNo>1</IconNo><ShortName>MCE</ShortName><Explanation></Explanation></TOOL></TOOLS>"));
+            try
+            {
+                list = new List<StructAppInfo>();
+                new Cregeditry().GetAppsInfolist(ref list);
+                Assert.Equal(new[] { "設定されていません", "テレビ", "ビデオ" }, Names(list));
+            }
+            finally
+            {
+                File.Delete(catalogue);
+                File.Move(catalogue + ".kept", catalogue);
+            }
         }
 
         [Fact]
@@ -61,6 +83,65 @@ namespace Tests
             new VALBERIOCregeditry().GetAppsInfoList(ref list);
             tv = list.Single(a => a.strAppName == "テレビ");
             Assert.Equal(new[] { 1, 2, 9 }, new[] { tv.iHideFlag, tv.iIconID, tv.iIconNo });
+        }
+
+        private static void Entry(string id, int appFrom, string path, string infoPath, string infoKey, string namePath, string nameKey)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Launcher + @"\Launcher\ApplicationList\" + id))
+            {
+                foreach (string name in new[] { "WorkDirectory", "OptionStart", "OptionEnd", "IconFile", "Explanation" })
+                {
+                    key.SetValue(name, "");
+                }
+                foreach (string name in new[] { "IconID", "IconFlag", "HideFlag", "AppShowOrder" })
+                {
+                    key.SetValue(name, 0, RegistryValueKind.DWord);
+                }
+                key.SetValue("IconNo", 1, RegistryValueKind.DWord);
+                key.SetValue("AppFrom", appFrom, RegistryValueKind.DWord);
+                key.SetValue("ApplicationName", id);
+                key.SetValue("AppDefineName", id);
+                key.SetValue("ApplicationPath", path);
+                key.SetValue("InfoRegPath", infoPath);
+                key.SetValue("InfoKey", infoKey);
+                key.SetValue("NameRegPath", namePath);
+                key.SetValue("NameKey", nameKey);
+            }
+        }
+
+        [Fact]
+        public void LauncherEntriesFindTheirProgramThroughTheRegistryOrTheAlternate()
+        {
+            string folder = Path.GetDirectoryName(Install("Mine/mine.exe")) + "/";
+            foreach (RegistryKey root in new[] { Registry.CurrentUser, Registry.LocalMachine })
+            {
+                using (RegistryKey key = root.CreateSubKey(@"SOFTWARE\Sony Corporation\Mine\Folder"))
+                {
+                    key.SetValue("Dir", folder);
+                }
+                using (RegistryKey key = root.CreateSubKey(@"SOFTWARE\Sony Corporation\Mine\File"))
+                {
+                    key.SetValue("Name", "mine.exe");
+                }
+            }
+            Entry("FromUser", 6, "/x", @"SOFTWARE\Sony Corporation\Mine\Folder", "Dir", @"SOFTWARE\Sony Corporation\Mine\File", "Name");
+            Entry("FromMachine", 9, "/x", @"SOFTWARE\Sony Corporation\Mine\Folder", "Dir", @"SOFTWARE\Sony Corporation\Mine\File", "Name");
+            // The program is gone and its alternate is there; the entry has no working folder.
+            Entry("Alternate", 3, Folder + "/gone.exe", "/Programs/Photo/photo.exe", "フォト", "/Programs/Photo", "");
+
+            List<StructAppInfo> list = new List<StructAppInfo>();
+            Assert.True(new VALBERIOCregeditry().GetAppsInfoList(ref list));
+            foreach (string id in new[] { "FromUser", "FromMachine" })
+            {
+                StructAppInfo entry = list.Single(a => a.strAppName == id);
+                Assert.Equal(folder + "mine.exe", entry.strAppPath);
+                Assert.Equal(0, entry.iHideFlag);
+            }
+            StructAppInfo alternate = list.Single(a => a.strAppName == "Alternate");
+            Assert.Equal(":/Programs/Photo/photo.exe", alternate.strAppPath);
+            Assert.Equal(":/Programs/Photo", alternate.strWorkDirectory);
+            Assert.Equal("フォト", alternate.strAppDefineName);
+            Assert.Equal(0, alternate.iHideFlag);
         }
 
         [Fact]
@@ -115,8 +196,14 @@ namespace Tests
             Candidate("low", Install("Low/low.exe"), 3);
             Candidate("high", Install("High/high.exe"), 7);
             Candidate("first", Install("First/first.exe"), 5);
-            Assert.True(new CSkeyRegeditry().resetApp(ref chosen));
+            CSkeyRegeditry registry = new CSkeyRegeditry();
+            Assert.True(registry.resetApp(ref chosen));
             Assert.Equal("high", chosen.strAppName);
+            // The same object reads the new choice, though resetApp has deleted and remade its key.
+            SkeyStruct read = new SkeyStruct();
+            Assert.True(registry.CheckHcuSkey());
+            Assert.True(registry.GetApp(ref read));
+            Assert.Equal("high", read.strAppName);
 
             // The stored choice is what the next start reads.
             SkeyStruct stored = new SkeyStruct();
@@ -125,6 +212,18 @@ namespace Tests
             next.GetApp(ref stored);
             Assert.Equal("high", stored.strAppName);
             Assert.Equal(chosen.strAppPath, stored.strAppPath);
+
+            // A candidate without description, parameter or working folder is stored with them empty.
+            Candidate("bare", Install("Bare/bare.exe"), 8);
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SKeyCandidates + @"\bare", true))
+            {
+                key.DeleteValue("Description");
+                key.DeleteValue("AppParam");
+                key.DeleteValue("AppWorkFolder");
+            }
+            Assert.True(next.resetApp(ref chosen));
+            Assert.Equal("bare", Value(SKeyUser, "AppTitle"));
+            Assert.Equal("", Value(SKeyUser, "Description"));
         }
     }
 }

@@ -201,6 +201,58 @@ namespace Tests
             Close(form);
         }
 
+        /// <summary>Opens the dialog while the named catalogue is away, answering its warning.</summary>
+        private static MainForm OpenWithout(string catalogue)
+        {
+            string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, catalogue);
+            System.IO.File.Move(path, path + ".away");
+            List<string> warning = AnswerMessageBox("OK");
+            try
+            {
+                MainForm form = Open();
+                Assert.Single(warning);
+                return form;
+            }
+            finally
+            {
+                System.IO.File.Move(path + ".away", path);
+            }
+        }
+
+        [Fact]
+        public void ListsEmptyAtStartWorkAgainAfterReset()
+        {
+            Close(Open());
+            MainForm form = OpenWithout("tools.xml");
+            Assert.Empty(Data(form, false));
+            // A click on a launcher row ends there: moving on draws no drop line.
+            ListViewEx view = View(form, true);
+            Mouse(form, "AMBListView_Main_MouseDown", view, 0, true);
+            Mouse(form, "AMBListView_Main_MouseUp", view, 0, true);
+            Mouse(form, "AMBListView_Main_MouseMove", view, 3, true);
+            Assert.Equal(-1, view.LineBefore);
+
+            Page(form, 1);
+            AnswerMessageBox("OK");
+            Click(form, "btnReset");
+            Click(Cell(View(form, false), 0, 4));
+            AssertOrder(form, false, "ビデオ", "テレビ", "インターネット", "設定されていません");
+            Click(form, "btnSave");
+            Assert.Equal(1, Order(RemoteList, "Video"));
+            Close(form);
+
+            Registry.CurrentUser.DeleteSubKeyTree(LauncherList);
+            form = OpenWithout("VALBERIO_tools.xml");
+            Assert.Empty(Data(form, true));
+            AnswerMessageBox("OK");
+            Click(form, "valberioRecoverButton");
+            Click(Cell(View(form, true), 0, 4));
+            AssertOrder(form, true, "ビデオ", "テレビ", "ミュージック", "フォト", "設定されていません");
+            Click(form, "valberioApplyButton");
+            Assert.Equal(1, Order(LauncherList, "Video"));
+            Close(form);
+        }
+
         [Fact]
         public void UncheckingHidesAnEntryAndSavingStoresIt()
         {
@@ -244,6 +296,19 @@ namespace Tests
             Assert.Equal("ムービー", video.strAppDefineName);
             Assert.Equal(1, video.iIconFlag);
             Assert.Same(video.smallIcon, ((PictureBox)Cell(view, 1, 0)).Image);
+
+            // Keeping the program icon for a program that has none: the default image stands in.
+            WhenShown(editor, delegate
+            {
+                ((TextBox)Get(editor, "tbExePath")).Text = Folder + "/none.exe";
+                WhenShown(icons, delegate { Click(icons, "btnOk"); });
+                Call(editor, "btnChangeIcon_Click", null, EventArgs.Empty);
+                Assert.Equal(20, editor.CurSelIconNo);
+                Click(editor, "btnOk");
+            });
+            Click(Cell(view, 1, 2));
+            Assert.Equal(Folder + "/none.exe", Data(form, true)[1].strAppPath);
+            Assert.NotNull(Data(form, true)[1].smallIcon);
 
             // Picking another icon and cancelling gives back the earlier choice.
             WhenShown(editor, delegate

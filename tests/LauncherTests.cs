@@ -28,13 +28,15 @@ namespace Tests
         }
 
         [Fact]
-        public void DisplayBeginTurnsAccelerationOffOnlyWhereItWasOnAndRecordsIt()
+        public void DisplayBeginTurnsAccelerationOffOnlyWhereItWasOnAndDisplayEndPutsBackWhatItRecorded()
         {
             // One run a start: DisplayBegin keeps what it recorded, so the cases go in this order.
             Acceleration(1);
             DisplayManager.DisplayBegin();
             Assert.Equal(1, Value(Avalon, "DisableHWAcceleration"));
             Assert.Equal("", Value(Flag, "ChangedFlag"));
+            Assert.True(DisplayManager.DisplayEnd());
+            Assert.Equal(1, Value(Avalon, "DisableHWAcceleration"));
 
             using (RegistryKey adapter = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\{4D36E968-E325-11CE-BFC1-08002BE10318}\0000"))
             {
@@ -60,9 +62,14 @@ namespace Tests
         }
 
         [Fact]
-        public void DoubleStartAndDeleteOnInitFlags()
+        public void SoundDoubleStartAndDeleteOnInitFlags()
         {
             LauncherRegistry registry = new LauncherRegistry();
+            Assert.True(registry.setVolState(true));
+            Assert.True(registry.GetVolState());
+            Assert.True(registry.setVolState(false));
+            Assert.False(registry.GetVolState());
+
             Assert.True(registry.GetDoubleState());
             Assert.True(registry.SetDoubleState(false));
             Assert.False(registry.GetDoubleState());

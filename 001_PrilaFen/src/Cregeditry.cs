@@ -120,7 +120,7 @@ namespace PrilaFen
         private const string m_bVolState          = "VolState";
 
         //Media Center程序路径
-        private const string m_strMcePath = @"\\Windows\\ehome\\ehshell.exe";
+        private const string m_strMcePath = @"\Windows\ehome\ehshell.exe";
 
         //VDTV应用程序
         private const string m_strVdtvRegPath = @"InstalledPath";
@@ -132,7 +132,7 @@ namespace PrilaFen
         //应用程序路径
         //
         //Lens Explorer程序路径
-        private const string m_strLensPath = @"\\Program Files\\Pixela\\StationTVDigital\\StationTVDigital.exe";
+        private const string m_strLensPath = @"\Program Files\Pixela\StationTVDigital\StationTVDigital.exe";
         #endregion
 
         #region 删除AVリモコンランチャ注册表信息
@@ -617,7 +617,7 @@ namespace PrilaFen
                 {
                     strTemp                  = AppInfo.strWorkDirectory;
                     AppInfo.strWorkDirectory = GetFullPath(AppInfo.strRegAppNamePath);
-                    AppInfo.strRegAppNamePath= strTemp.Substring(2); //去掉路径开头的\\
+                    AppInfo.strRegAppNamePath= string.IsNullOrEmpty(strTemp) ? string.Empty : strTemp.Substring(2); //去掉路径开头的\\
                 }
 
                 if (AppInfo.strRegAppNameKey != string.Empty)
@@ -749,7 +749,8 @@ namespace PrilaFen
             bool bRet;
 
             //检查注册表是否存在
-            if (Registry.CurrentUser.OpenSubKey(m_DrarorelRegPosition) == null)
+            RegistryKey vExistReg = Registry.CurrentUser.OpenSubKey(m_DrarorelRegPosition);
+            if (vExistReg == null)
             {
                 //载入说明
 
@@ -760,6 +761,10 @@ namespace PrilaFen
                     return false;
                 }
 
+            }
+            else
+            {
+                vExistReg.Close();
             }
 
             // CreateSubKey opens the key and creates it if it is absent.
@@ -1214,10 +1219,11 @@ namespace PrilaFen
             string str_AppFrom              = m_stringProvider.AppFrom;
             string str_ShortName            = m_stringProvider.ApplicationShortName;
             string str_IconNo               = m_stringProvider.IconNo;
+            XmlTextReader myReader = null;
             try
             {
                 string strPath = AppDomain.CurrentDomain.BaseDirectory + "\\VALBERIO_tools.xml";
-                XmlTextReader myReader = new XmlTextReader (strPath);
+                myReader = new XmlTextReader (strPath);
                 // With no resolver, external DTDs and entities named in the file are not fetched.
                 myReader.XmlResolver = null;
                 StructAppInfo AppInfo = new StructAppInfo();
@@ -1419,6 +1425,13 @@ namespace PrilaFen
             {
                 return false;
             }
+            finally
+            {
+                if (myReader != null)
+                {
+                    myReader.Close();
+                }
+            }
 
             return true;
         }
@@ -1467,14 +1480,16 @@ namespace PrilaFen
         //
         private bool ReadAppValue(RegistryKey key, string str, ref StructAppInfo RegistryInfo)
         {
+            RegistryKey className = null;
             try
             {
-                RegistryKey className = key.OpenSubKey(str, true);
+                className = key.OpenSubKey(str, true);
 
                 RegistryInfo.strAppName      = (string) className.GetValue(m_strAppName);
                 
                 if (RegistryInfo.strAppName == null)
                 {
+                    className.Close();
                     return false;
                 }
 
@@ -1500,6 +1515,10 @@ namespace PrilaFen
             }
             catch
             {
+                if (className != null)
+                {
+                    className.Close();
+                }
                 return false;
             }
 
@@ -1571,7 +1590,7 @@ namespace PrilaFen
             Icon icon = Icon.FromHandle(hIcon);
 
             // 否こ魍fDrawingIcon?只有HBITMAP
-            icon.ToBitmap();
+            icon.ToBitmap().Dispose();
             Bitmap bmp = icon.ToBitmap();
             System.Drawing.Rectangle rct = new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height);
 
@@ -1596,7 +1615,7 @@ namespace PrilaFen
                 source = BitmapSource.Create(bmp.Width, bmp.Height,
                                              cx,
                                              cy,
-                                             PixelFormats.Bgra32,
+                                             PixelFormats.Pbgra32,
                                              palette,
                                              argbValues,
                                              stride);
@@ -1605,11 +1624,14 @@ namespace PrilaFen
             {
                 e.ToString();
                 // On failure null is returned, as getBmpfromICON does when it gets no handle.
+                bmp.UnlockBits(bmpData);
+                bmp.Dispose();
                 return null;
             }
 
             // M位 Unlocked the bits.
             bmp.UnlockBits(bmpData);
+            bmp.Dispose();
             return source;
         }
         /// <summary>
@@ -1713,16 +1735,16 @@ namespace PrilaFen
         #region set VolState & Get VolState
 
         /// <summary>
-        /// true is stored as 0 and false as 1.
+        /// true is stored as 1 and false as 0, as GetVolState and the settings dialog read them.
         /// </summary>
         public bool setVolState( bool bVolState)
         {
             try
             {
-                int iVolState = 1;
+                int iVolState = 0;
                 if (bVolState)
                 {
-                    iVolState = 0;
+                    iVolState = 1;
                 }
 
                 RegistryKey AppInfoReg   = Registry.CurrentUser.CreateSubKey( m_DrarorelRegSetting );
@@ -1810,6 +1832,13 @@ namespace PrilaFen
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (vRootReg != null)
+                {
+                    vRootReg.Close();
+                }
             }
         }
 

@@ -41,8 +41,8 @@ namespace PrilaFen
         private static int _iDisplayStatus = int.MinValue;
 
         /// <summary>
-        /// Returns an empty string when the key had to be created, when the value is absent
-        /// (ToString on null throws and is swallowed), or when any registry call fails.
+        /// Returns an empty string when the key had to be created, when the value is absent, or
+        /// when any registry call fails.
         /// </summary>
         private static string GetFlag()
         {
@@ -65,7 +65,7 @@ namespace PrilaFen
                 else
                 {
                     // Does get value
-                    strValue = pKey.GetValue(REG_FLAG_KEY).ToString();
+                    strValue = pKey.GetValue(REG_FLAG_KEY, string.Empty).ToString();
                 }
 
                 if (pKey != null)
@@ -165,13 +165,18 @@ namespace PrilaFen
 
         public static bool DisplayEnd()
         {
-            bool bRetStatus = false;
+            bool bRetStatus = true;
 
-            // Always writes 0, whatever the flag holds. It fails if the Avalon.Graphics key does
-            // not exist, because SetStatus never creates it.
-            bRetStatus = SetStatus(RECOVERY_VALUE);
-            // Only the flag result is returned, because the SetStatus result is overwritten here.
-            bRetStatus = SetFlag(string.Empty);
+            // Writes back the value that DisplayBegin recorded in the flag; an empty flag means
+            // the setting was left as it was found. The write fails if the Avalon.Graphics key
+            // does not exist, because SetStatus never creates it.
+            string strFlag = GetFlag();
+            if (strFlag != string.Empty)
+            {
+                bRetStatus = SetStatus(Convert.ToInt32(strFlag));
+            }
+            // Both the restore and the flag reset must succeed.
+            bRetStatus = SetFlag(string.Empty) && bRetStatus;
 
             return bRetStatus;
         }
@@ -303,14 +308,13 @@ namespace PrilaFen
 
                                 if (pKey != null)
                                 {
-                                    // If an adapter has no ProviderName, ToString throws and the
-                                    // loop stops, returning the result so far. Any other exception
-                                    // also leaves the result as read so far, and false takes the
-                                    // non-Intel path.
-                                    string strProviderName = pKey.GetValue(REG_DISPLAY_KEY).ToString();
-                                    // This is overwritten on every adapter, so the last subkey
-                                    // read decides the result. The match is case-sensitive.
-                                    bPoniterValue = strProviderName.Contains(STRING_INTEL);
+                                    // An adapter without ProviderName counts as not Intel. Any
+                                    // exception leaves the result as read so far, and false takes
+                                    // the non-Intel path.
+                                    string strProviderName = pKey.GetValue(REG_DISPLAY_KEY, string.Empty).ToString();
+                                    // One Intel adapter is enough, whatever the order of the
+                                    // subkeys. The match is case-sensitive.
+                                    bPoniterValue = bPoniterValue || strProviderName.Contains(STRING_INTEL);
                                     pKey.Close();
                                 }
                             }

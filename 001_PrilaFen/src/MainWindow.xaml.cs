@@ -33,6 +33,8 @@ namespace PrilaFen
         [DllImport("User32.dll")]
         public static extern int GetWindowDC(int hWnd);
         [DllImport("User32.dll")]
+        public static extern int ReleaseDC(int hWnd, int hDC);
+        [DllImport("User32.dll")]
         private static extern bool SetForegroundWindow(IntPtr hwnd);
         [DllImport("user32.dll")] 
         public static extern int PostMessage(int hwnd, int wMsg, int wParam, int lParam);
@@ -818,13 +820,13 @@ namespace PrilaFen
                     }
                     else if (iCurFocusBtnId == m_vAppBtnList.Count)
                     {
-                        LeftArrowIamge.Visibility = Visibility.Visible;
-                        RightArrowIamge.Visibility = Visibility.Hidden;
+                        LeftArrowIamge.Visibility = Visibility.Hidden;
+                        RightArrowIamge.Visibility = Visibility.Visible;
                     }
                     else if (iCurFocusBtnId == 1)
                     {
-                        LeftArrowIamge.Visibility = Visibility.Hidden;
-                        RightArrowIamge.Visibility = Visibility.Visible;
+                        LeftArrowIamge.Visibility = Visibility.Visible;
+                        RightArrowIamge.Visibility = Visibility.Hidden;
                     }
                     else
                     {
@@ -843,13 +845,13 @@ namespace PrilaFen
                     }
                     else if (iCurFocusBtnId == m_vAppBtnList.Count)
                     {
-                        LeftArrowIamge.Visibility = Visibility.Visible;
-                        RightArrowIamge.Visibility = Visibility.Hidden;
+                        LeftArrowIamge.Visibility = Visibility.Hidden;
+                        RightArrowIamge.Visibility = Visibility.Visible;
                     }
                     else if (iCurFocusBtnId == 1)
                     {
-                        LeftArrowIamge.Visibility = Visibility.Hidden;
-                        RightArrowIamge.Visibility = Visibility.Visible;
+                        LeftArrowIamge.Visibility = Visibility.Visible;
+                        RightArrowIamge.Visibility = Visibility.Hidden;
                     }
                     else
                     {
@@ -908,7 +910,7 @@ namespace PrilaFen
                 if (e.Key == Key.Left)
                 {
                     // These are Win32 virtual-key codes: 0x25 Left, 0xB1 previous track, 0x26 Up,
-                    // 0x27 Right, 0xB0 next track, 0x28 Down, 0x0D Return.
+                    // 0x27 Right, 0xB0 next track, 0x28 Down, 0x0D Return, 0xB3 play/pause.
                     keyState = GetAsyncKeyState(0x25) ;
                 }
                 else if (e.Key ==  Key.MediaPreviousTrack )
@@ -934,6 +936,10 @@ namespace PrilaFen
                 else if (e.Key == Key.Return || e.Key == Key.Enter)
                 {
                     keyState = GetAsyncKeyState(0x0D);
+                }
+                else if (e.Key == Key.MediaPlayPause)
+                {
+                    keyState = GetAsyncKeyState(0xB3);
                 }
                 else
                 {
@@ -1978,6 +1984,7 @@ namespace PrilaFen
             double krate = 1.0;
             int hdc = GetWindowDC(GetDesktopWindow());
             int PIXELSPERINCH = GetDeviceCaps(hdc, 88);   // LOGPIXELSX  
+            ReleaseDC(GetDesktopWindow(), hdc);
             krate = 96.0 / PIXELSPERINCH;
             xscaleRate = xscaleRate * krate;
             yscaleRate = yscaleRate * krate;
@@ -2000,6 +2007,7 @@ namespace PrilaFen
             double krate = 1.0;
             int hdc = GetWindowDC(GetDesktopWindow());
             int PIXELSPERINCH = GetDeviceCaps(hdc, 88);   // LOGPIXELSX  
+            ReleaseDC(GetDesktopWindow(), hdc);
             krate = 96.0 / PIXELSPERINCH;
             xscaleRate = xscaleRate * krate;
             yscaleRate = yscaleRate * krate;

@@ -52,7 +52,11 @@ namespace DRAROREL_Setting
                 return (true);
             }
             // Both operands must be non-null, because both are read here. Example: 5 < 2 is false,
-            // 2 < 5 is true, and 5 < 0 is false.
+            // 2 < 5 is true, and 5 < 0 and -1 < 0 are false.
+            if (AppTwo.iAppShowOrder == 0)
+            {
+                return (false);
+            }
             if (AppOne.iAppShowOrder > AppTwo.iAppShowOrder)
             {
                 return (false);
@@ -72,11 +76,15 @@ namespace DRAROREL_Setting
         public static Boolean operator >(
                     StructAppInfo AppOne, StructAppInfo AppTwo)
         {
-            // A zero order on the left is never greater: 0 > 5 is false, while 5 > 0 is true.
-            // Equal non-zero orders give false both ways.
+            // A zero order on the left is never greater: 0 > 5 is false, while 5 > 0 and -1 > 0
+            // are true. Equal non-zero orders give false both ways.
             if (AppOne.iAppShowOrder == 0)
             {
                 return (false);
+            }
+            if (AppTwo.iAppShowOrder == 0)
+            {
+                return (true);
             }
             if (AppOne.iAppShowOrder > AppTwo.iAppShowOrder)
             {

@@ -33,25 +33,34 @@ namespace DRAROREL_Setting
         /// <param name="sAppInfo">Skey Info struct</param>
         public bool SetApp(SkeyStruct sAppInfo)
         {
+            RegistryKey rkRoot = null;
             try
             {
                 string sKeyName = "S Key StartUp";
                 // CreateSubKey opens the key if it exists, so SetApp overwrites values rather than
                 // failing.
-                RegistryKey rkRoot = HcuSKey.CreateSubKey(sKeyName);
+                rkRoot = HcuSKey.CreateSubKey(sKeyName);
 
-                // Trim throws on a null field. The catch then returns false, and values already
+                // A candidate may lack the description, parameter or work folder; those are
+                // stored empty. If a write fails, the catch returns false, and values already
                 // written stay in the key.
                 rkRoot.SetValue(m_strAppName, sAppInfo.strAppName.Trim());
                 rkRoot.SetValue(m_strAppPath, sAppInfo.strAppPath.Trim());
-                rkRoot.SetValue(m_strDescription, sAppInfo.strDescription.Trim());
-                rkRoot.SetValue(m_strOption, sAppInfo.strOption.Trim());
-                rkRoot.SetValue(m_strWorkFolder, sAppInfo.strWorkFolder.Trim());
+                rkRoot.SetValue(m_strDescription, (sAppInfo.strDescription ?? string.Empty).Trim());
+                rkRoot.SetValue(m_strOption, (sAppInfo.strOption ?? string.Empty).Trim());
+                rkRoot.SetValue(m_strWorkFolder, (sAppInfo.strWorkFolder ?? string.Empty).Trim());
 
                 rkRoot.Close();
+                // CleanApp may have deleted the key HcuAppKey was opened on; read the new one.
+                HcuAppKey.Close();
+                HcuAppKey = HcuSKey.OpenSubKey(sKeyName);
             }
             catch
             {
+                if (rkRoot != null)
+                {
+                    rkRoot.Close();
+                }
                 return false;
             }
             return true;
@@ -66,8 +75,8 @@ namespace DRAROREL_Setting
         {
             try
             {
-                // These read through the handle opened when the object was constructed. A missing
-                // value comes back as null without failing.
+                // These read through the handle opened when the object was constructed, or by the
+                // last SetApp. A missing value comes back as null without failing.
                 sAppInfo.strAppName = (string)HcuAppKey.GetValue(m_strAppName);
                 sAppInfo.strAppPath = (string)HcuAppKey.GetValue(m_strAppPath);
                 sAppInfo.strDescription = (string)HcuAppKey.GetValue(m_strDescription);
@@ -141,6 +150,11 @@ namespace DRAROREL_Setting
         {
             HcuAppKey.Close();
             HkmAppKey.Close();
+            HcuSKey.Close();
+            if (HKMVDTV != null)
+            {
+                HKMVDTV.Close();
+            }
         }
 
         private bool GetSkeyHkmList(ref List<SkeyStruct> vRegSkeyInfoList)
@@ -189,14 +203,16 @@ namespace DRAROREL_Setting
         private bool ReadAppValue(RegistryKey key, string str, ref SkeyStruct RegistryInfo)
         {
             
+            RegistryKey Hkmkey = null;
             try
             {
-                RegistryKey Hkmkey = key.OpenSubKey(str, true);
+                Hkmkey = key.OpenSubKey(str, true);
                 RegistryInfo.strAppName = (string)Hkmkey.GetValue(m_strAppName);
                 // Subkeys without AppTitle are not candidates. The subkey name set by the caller
                 // is replaced by the title.
                 if (RegistryInfo.strAppName == null)
                 {
+                    Hkmkey.Close();
                     return false;
                 }
                 RegistryInfo.strAppName = (string)Hkmkey.GetValue(m_strAppName);               
@@ -215,6 +231,10 @@ namespace DRAROREL_Setting
             }
             catch
             {
+                if (Hkmkey != null)
+                {
+                    Hkmkey.Close();
+                }
                 return false;
             }
             return true;

@@ -43,13 +43,13 @@ namespace DRAROREL_Setting
         private const string m_strxmlwarning = "tools.xmlが見つかりませんでした。またはエラーが発生しました。";
         private const string m_strExplanation = "Explanation";
         private const string m_bVolState = "VolState";
-        private const string m_strMcePath = @"\\Windows\\ehome\\ehshell.exe";
+        private const string m_strMcePath = @"\Windows\ehome\ehshell.exe";
 
         private const string m_strVdtvRegPath = "InstalledPath";
         private const string m_strVdtvRegWordDir = "WorkingDir";
         private const string m_strVdtvRegPosition = @"SOFTWARE\Sony Corporation\PELVOVAN Digital TV\VDTV";
         private const string m_strVDTV = @"SOFTWARE\Sony Corporation\PELVOVAN Digital TV";
-        private const string m_strLensPath = @"\\Program Files\\Pixela\\StationTVDigital\\StationTVDigital.exe";
+        private const string m_strLensPath = @"\Program Files\Pixela\StationTVDigital\StationTVDigital.exe";
         [DllImport("ExtractIcon.dll", EntryPoint = "GetIconEx", CharSet = CharSet.Unicode)]
         public static  extern IntPtr GetIconEx(string pFileName, int cxIcon, int cyIcon);
         [DllImport("ExtractIcon.dll", EntryPoint = "CheckHardware", CharSet = CharSet.Unicode)]
@@ -407,12 +407,13 @@ namespace DRAROREL_Setting
 
         private bool GetXmlData(ref List<StructAppInfo> vXmlInfoList)
         {
+            XmlTextReader Reader = null;
             try
             {
                 // The catalogue is read from the application's base directory. A missing file ends
                 // up in the catch and returns false.
                 string path = System.AppDomain.CurrentDomain.BaseDirectory + @"\tools.xml";
-                XmlTextReader Reader = new XmlTextReader(path);
+                Reader = new XmlTextReader(path);
                 // With no resolver, external DTDs and entities are not fetched.
                 Reader.XmlResolver = null;
 
@@ -512,6 +513,13 @@ namespace DRAROREL_Setting
             {
                 return false;
             }
+            finally
+            {
+                if (Reader != null)
+                {
+                    Reader.Close();
+                }
+            }
            
             return true;
         }
@@ -577,14 +585,16 @@ namespace DRAROREL_Setting
 
         private bool ReadAppValue(RegistryKey key, string str, ref StructAppInfo RegistryInfo)
         {
+            RegistryKey AppKey = null;
             try
             {
                 // The subkey is opened writable even though only reads follow.
-                RegistryKey AppKey = key.OpenSubKey(str, true);
+                AppKey = key.OpenSubKey(str, true);
 
                 RegistryInfo.strAppName = (string)(AppKey.GetValue(m_strAppName));
                 if (RegistryInfo.strAppName == null)
                 {
+                    AppKey.Close();
                     return false;
                 }
                 RegistryInfo.strAppPath = (string)(AppKey.GetValue(m_strAppPath));
@@ -608,6 +618,10 @@ namespace DRAROREL_Setting
             }
             catch
             {
+                if (AppKey != null)
+                {
+                    AppKey.Close();
+                }
                 return false;
             }
             return true;
@@ -684,6 +698,7 @@ namespace DRAROREL_Setting
         {
             Icon icon = System.Drawing.Icon.FromHandle(hIcon);
             System.Drawing.Image imgTmp = icon.ToBitmap();
+            imgTmp.Dispose();
             Bitmap bmp = icon.ToBitmap();
             Rectangle rect = new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height);
             BitmapData bmpData = bmp.LockBits(rect, ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
@@ -699,13 +714,16 @@ namespace DRAROREL_Setting
                 BitmapPalette pals = BitmapPalettes.Halftone256;
                 renderBmp = BitmapSource.Create(bmp.Width, bmp.Height,
                     cx, cy,
-                    System.Windows.Media.PixelFormats.Bgra32, pals, bmpBuffer, stride);
+                    System.Windows.Media.PixelFormats.Pbgra32, pals, bmpBuffer, stride);
             }
             catch (Exception)
             {
+                bmp.UnlockBits(bmpData);
+                bmp.Dispose();
                 return null;
             }
             bmp.UnlockBits(bmpData);
+            bmp.Dispose();
             return renderBmp;
         }
         /// <summary>
@@ -973,6 +991,13 @@ namespace DRAROREL_Setting
             {
                 return false;
             }
+            finally
+            {
+                if (Key != null)
+                {
+                    Key.Close();
+                }
+            }
         }
         public int CheckVRLShow()
         {
@@ -986,6 +1011,13 @@ namespace DRAROREL_Setting
             catch
             {
                 return 1;
+            }
+            finally
+            {
+                if (Key != null)
+                {
+                    Key.Close();
+                }
             }
         }
     }

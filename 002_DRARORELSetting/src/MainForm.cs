@@ -2774,6 +2774,7 @@ namespace DRAROREL_Setting
 				}
 				else
 				{
+					m_bAppListIsNull = false;
 					m_iCurSelItemNo = 0;
 					m_lviSelectListViewItem = ListView_Main.Items[0];
 					ListView_Main.Items[0].Selected = true;
@@ -2853,7 +2854,7 @@ namespace DRAROREL_Setting
 				string strWorkPath = Path.GetDirectoryName(strDirPath);
 
 				//ファイル名「.exe」後拡張子名を除去する
-				string strAppName = strFileName.Substring(0, strFileName.Length - 4);
+				string strAppName = Path.GetFileNameWithoutExtension(strFileName);
 
 				//表示アプリケーション名を設定した場合、デフォルトは実行ファイル名
 				tbSettingName.Text = strAppName;
@@ -3371,7 +3372,7 @@ namespace DRAROREL_Setting
 		private void AMBListView_Main_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			//リストは空場合はメソッドに戻る
-			if (m_bAppListIsNull)
+			if (m_bVALBERIOAppListIsNull)
 			{
 				return;
 			}
@@ -3582,7 +3583,7 @@ namespace DRAROREL_Setting
 				//リセット後のアプリケーションリストを表示する
 				this.InitAMBListView();
 				// An empty reset result switches the launcher handlers off through
-				// m_bVALBERIOAppListIsNull.
+				// m_bVALBERIOAppListIsNull, and a filled one switches them on again.
 				if (m_vVALBERIORegistryInfoList.Count == 0)
 				{
 					m_bVALBERIOAppListIsNull = true;
@@ -3591,6 +3592,7 @@ namespace DRAROREL_Setting
 				}
 				else
 				{
+					m_bVALBERIOAppListIsNull = false;
 					m_iVALBERIOCurSelItemNo = 0;
 					m_lviVALBERIOSelectListViewItem = AMBListView_Main.Items[0];
 					AMBListView_Main.Items[0].Selected = true;
@@ -3739,7 +3741,7 @@ namespace DRAROREL_Setting
 					// character and "..." together still fit in 195 pixels. The result is the
 					// longest prefix that fits with the ellipsis appended. The loop also stops
 					// once every character has been tried.
-					while (TextRenderer.MeasureText(strNameTemp + strPreResult + strResultTemp, this.ListView_Main.Font).Width <= 195 && i < iLen)
+					while (TextRenderer.MeasureText(strNameTemp + strPreResult + strResultTemp, ft).Width <= 195 && i < iLen)
 					{
 						strNameTemp = strNameTemp + strPreResult;
 						strPreResult = "" + strName[i];
@@ -3755,6 +3757,7 @@ namespace DRAROREL_Setting
 				}
 			}
 
+			ft.Dispose();
 			//処理した文字を返す
 			return strNameTemp;
 		}

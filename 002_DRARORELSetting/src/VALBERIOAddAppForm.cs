@@ -224,9 +224,8 @@ namespace DRAROREL_Setting
                 string str = fileDlg.FileName;
                 tbExePath.Text = str;
                 string strFilePath = Path.GetFileName(str);
-                // The filter only lists .exe files, so the last four characters are the extension,
-                // e.g. notepad.exe gives notepad.
-                string strAppName = strFilePath.Substring(0, strFilePath.Length - 4);
+                // The name without its extension, e.g. notepad.exe gives notepad.
+                string strAppName = Path.GetFileNameWithoutExtension(strFilePath);
                 AppName.Text = strAppName;
                 tbDisplayName.Text = strAppName;
                 // 去掉附加参数
@@ -290,17 +289,28 @@ namespace DRAROREL_Setting
             m_changeIconForm.ShowDialog();
 
             m_iCurSelIconNo = m_changeIconForm.CurSelIconNo;            // 获取窗体传出的值, 当前选择类型
+            Image oldImage = pbAppIcon.Image;
             if (m_iCurSelIconNo == 20)
             {
-                // Needs RegistryObj to be set, like the calls in Shown.
+                // Needs RegistryObj to be set, like the calls in Shown. A program without an
+                // icon shows the default image instead, as in btnBrowse_Click.
                 pbAppIcon.Image = (Image)m_registryObj.getBmpfromICON(tbExePath.Text, m_iIconSize, m_iIconSize);
+                if (pbAppIcon.Image == null)
+                {
+                    pbAppIcon.Image = (Image)pbSonyIcon.Image.Clone();
+                    pbAppIcon.SizeMode = PictureBoxSizeMode.StretchImage;
+                }
             }
             else
             {
                 // Only 0 to 9 are valid here, since the array has ten entries; 20 is handled
                 // above, and any other value throws IndexOutOfRangeException. Image.FromFile keeps
-                // the file open while the image lives.
+                // the file open while the image lives, so the image it replaces is disposed.
                 pbAppIcon.Image = Image.FromFile(m_strIconPath[m_iCurSelIconNo]);              
+            }
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
             }
         }
 

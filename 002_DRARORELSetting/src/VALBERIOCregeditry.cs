@@ -68,7 +68,7 @@ namespace DRAROREL_Setting
         private const string m_strExplanation = "Explanation";
         private const string m_bVolState = "VolState";
 
-        private const string m_strMcePath = @"\\Windows\\ehome\\ehshell.exe";
+        private const string m_strMcePath = @"\Windows\ehome\ehshell.exe";
 
         /// <summary>
         /// Values are 0, 2, 3, 4 … 9. GetPathFromXmlCustom is set to Default + 2, so 1 has no name.
@@ -98,7 +98,7 @@ namespace DRAROREL_Setting
         private string m_strVdtvWordDir = @"\\Program Files\\Sony\\PELVOVAN Digital TV";
         #endregion
 
-        private const string m_strLensPath = @"\\Program Files\\Pixela\\StationTVDigital\\StationTVDigital.exe";
+        private const string m_strLensPath = @"\Program Files\Pixela\StationTVDigital\StationTVDigital.exe";
         #endregion
 
         #region import dll function
@@ -465,7 +465,7 @@ namespace DRAROREL_Setting
             string strRegAppNameKey = AppInfo.strRegAppNameKey;
             string strRegAppNamePath = AppInfo.strRegAppNamePath;
             RegistryKey rk_1 = Registry.CurrentUser.OpenSubKey(strRegInfoPath);
-            RegistryKey rk_2 = Registry.CurrentUser.OpenSubKey(strRegAppNameKey);
+            RegistryKey rk_2 = Registry.CurrentUser.OpenSubKey(strRegAppNamePath);
 
             if (rk_1 != null && rk_2 != null)
             {
@@ -584,7 +584,7 @@ namespace DRAROREL_Setting
             string strRegAppNameKey = AppInfo.strRegAppNameKey;
             string strRegAppNamePath = AppInfo.strRegAppNamePath;
             RegistryKey rk_1 = Registry.LocalMachine.OpenSubKey(strRegInfoPath);
-            RegistryKey rk_2 = Registry.LocalMachine.OpenSubKey(strRegAppNameKey);
+            RegistryKey rk_2 = Registry.LocalMachine.OpenSubKey(strRegAppNamePath);
 
             if (rk_1 != null && rk_2!=null)
             {
@@ -648,7 +648,7 @@ namespace DRAROREL_Setting
                 {
                     strTemp = AppInfo.strWorkDirectory;
                     AppInfo.strWorkDirectory = GetFullPath(AppInfo.strRegAppNamePath);
-                    AppInfo.strRegAppNamePath = strTemp.Substring(2);
+                    AppInfo.strRegAppNamePath = string.IsNullOrEmpty(strTemp) ? string.Empty : strTemp.Substring(2);
                 }
 
                 if (AppInfo.strRegAppNameKey != string.Empty)
@@ -747,7 +747,8 @@ namespace DRAROREL_Setting
         /// </summary>
         public bool GetAppsInfoList(ref List<StructAppInfo> m_vRegistryInfoList)
         {
-            if (Registry.CurrentUser.OpenSubKey(m_DrarorelRegPosition) == null)
+            RegistryKey existKey = Registry.CurrentUser.OpenSubKey(m_DrarorelRegPosition);
+            if (existKey == null)
             {
                 bool bInitOk = InitAppsInfoList();
                 if (!bInitOk)
@@ -755,6 +756,10 @@ namespace DRAROREL_Setting
                     Registry.CurrentUser.Close();
                     return false;
                 }
+            }
+            else
+            {
+                existKey.Close();
             }
 
             RegistryKey key = Registry.CurrentUser.CreateSubKey(
@@ -1135,11 +1140,12 @@ namespace DRAROREL_Setting
             string toolappshortName = m_stringProvider.ApplicationShortName;
             string toolIconNo = m_stringProvider.IconNo;
 
+            XmlTextReader reader = null;
             try
             {
                 string filepath = System.AppDomain.CurrentDomain.BaseDirectory + "\\VALBERIO_tools.xml";
 
-                XmlTextReader reader = new XmlTextReader(filepath);
+                reader = new XmlTextReader(filepath);
                 // With no resolver, external entities and DTDs referenced by the file are not
                 // fetched.
                 reader.XmlResolver = null;
@@ -1322,6 +1328,13 @@ namespace DRAROREL_Setting
             {
                 return false;
             }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
+            }
 
             return true;
         }
@@ -1380,13 +1393,15 @@ namespace DRAROREL_Setting
         /// </summary>
         private bool ReadAppValue(RegistryKey key, string str, ref StructAppInfo RegistryInfo)
         {
+            RegistryKey PAppKeySubKey = null;
             try
             {
-                RegistryKey PAppKeySubKey = key.OpenSubKey(str, true);
+                PAppKeySubKey = key.OpenSubKey(str, true);
 
                 RegistryInfo.strAppName = (string)PAppKeySubKey.GetValue(m_strAppName);
                 if (RegistryInfo.strAppName == null)
                 {
+                    PAppKeySubKey.Close();
                     return false;
                 }
                 RegistryInfo.strAppPath = (string)PAppKeySubKey.GetValue(m_strAppPath);
@@ -1411,6 +1426,10 @@ namespace DRAROREL_Setting
             }
             catch
             {
+                if (PAppKeySubKey != null)
+                {
+                    PAppKeySubKey.Close();
+                }
                 return false;
             }
 
@@ -1481,7 +1500,7 @@ namespace DRAROREL_Setting
         public static BitmapSource HiconTransformToWPFBmp(System.IntPtr hIcon, int cx, int cy)
         {
             System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(hIcon);
-            icon.ToBitmap();
+            icon.ToBitmap().Dispose();
             System.Drawing.Bitmap bmp = icon.ToBitmap();
 
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height);
@@ -1502,14 +1521,17 @@ namespace DRAROREL_Setting
             try
             {
                 System.Windows.Media.Imaging.BitmapPalette paltte = BitmapPalettes.Halftone256;
-                bmpReturn = BitmapSource.Create(bmp.Width, bmp.Height, cx, cy, System.Windows.Media.PixelFormats.Bgra32, paltte, buffer, nStride);
+                bmpReturn = BitmapSource.Create(bmp.Width, bmp.Height, cx, cy, System.Windows.Media.PixelFormats.Pbgra32, paltte, buffer, nStride);
             }
             catch (Exception)
             {
+                bmp.UnlockBits(data);
+                bmp.Dispose();
                 return null;
             }
 
             bmp.UnlockBits(data);
+            bmp.Dispose();
 
             return bmpReturn;
         }
@@ -1601,7 +1623,7 @@ namespace DRAROREL_Setting
 
         /// <summary>
         /// Overwrites the values of each listed entry. Subkeys not in the list are left in place.
-        /// The first failure returns false without closing the key.
+        /// The first entry that fails to be written returns false.
         /// </summary>
         public bool SaveApp(List<StructAppInfo> m_vRegistryInfoList)
         {
@@ -1613,7 +1635,11 @@ namespace DRAROREL_Setting
                 try
                 {
                     StructAppInfo appInfoToSave = appInfo;
-                    InsertApp(appInfoToSave, key);
+                    if (!InsertApp(appInfoToSave, key))
+                    {
+                        key.Close();
+                        return false;
+                    }
                 }
                 catch
                 {
@@ -1761,6 +1787,13 @@ namespace DRAROREL_Setting
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (key != null)
+                {
+                    key.Close();
+                }
             }
             return true;
         }
