@@ -44,11 +44,11 @@ namespace PrilaFen
         {
             WindowInteropHelper helper = new WindowInteropHelper(this);
             // GWL_EXSTYLE
-            int z = GetWindowLong(helper.Handle, -20);
+            int exStyle = GetWindowLong(helper.Handle, -20);
             // Both flags together let mouse input pass through; OR keeps existing styles. Handle
             // is zero until the window is shown.
             SetWindowLong(helper.Handle, /*GWL_EXSTYLE*/-20,
-            z | 0x00080000/*WS_EX_LAYERED*/ | 0x00000020 /*WS_EX_TRANSPARENT*/);
+            exStyle | 0x00080000/*WS_EX_LAYERED*/ | 0x00000020 /*WS_EX_TRANSPARENT*/);
 
         }
 

@@ -1480,44 +1480,44 @@ namespace PrilaFen
         //
         private bool ReadAppValue(RegistryKey key, string str, ref StructAppInfo RegistryInfo)
         {
-            RegistryKey className = null;
+            RegistryKey appKey = null;
             try
             {
-                className = key.OpenSubKey(str, true);
+                appKey = key.OpenSubKey(str, true);
 
-                RegistryInfo.strAppName      = (string) className.GetValue(m_strAppName);
+                RegistryInfo.strAppName      = (string) appKey.GetValue(m_strAppName);
                 
                 if (RegistryInfo.strAppName == null)
                 {
-                    className.Close();
+                    appKey.Close();
                     return false;
                 }
 
-                RegistryInfo.strAppPath      = (string) className.GetValue(m_strAppPath);  
-                RegistryInfo.iIconFlag       = (int)    className.GetValue(m_iIconFlag);
-                RegistryInfo.iIconID         = (int)    className.GetValue(m_iIconID);
-                RegistryInfo.iIconNo         = (int)    className.GetValue(m_iIconNo);
-                RegistryInfo.iHideFlag       = (int)    className.GetValue(m_iHideFlag);
-                RegistryInfo.strAppDefineName= (string) className.GetValue(m_strAppDefineName);
-                RegistryInfo.strIconFile     = (string) className.GetValue(m_strIconFile);
-                RegistryInfo.strOptionEnd    = (string) className.GetValue(m_strOptionEnd);
-                RegistryInfo.strOptionStart  = (string) className.GetValue(m_strOptionStart);
-                RegistryInfo.strWorkDirectory= (string) className.GetValue(m_strWorkDirectory);
-                RegistryInfo.iAppShowOrder   = (int)    className.GetValue(m_iAppShowOrder);
-                RegistryInfo.strExplanation  = (string) className.GetValue(m_strExplanation);
-                RegistryInfo.iAppFrom        = (int)    className.GetValue(m_iAppFrom);      
-                RegistryInfo.strRegInfoPath  = (string) className.GetValue(m_strInfoRegPath);
-                RegistryInfo.strRegInfoKey   = (string) className.GetValue(m_strInfoKey);     
-                RegistryInfo.strRegAppNamePath = (string) className.GetValue(m_strNameRegPath);
-                RegistryInfo.strRegAppNameKey  = (string) className.GetValue(m_strNameKey);    
+                RegistryInfo.strAppPath      = (string) appKey.GetValue(m_strAppPath);  
+                RegistryInfo.iIconFlag       = (int)    appKey.GetValue(m_iIconFlag);
+                RegistryInfo.iIconID         = (int)    appKey.GetValue(m_iIconID);
+                RegistryInfo.iIconNo         = (int)    appKey.GetValue(m_iIconNo);
+                RegistryInfo.iHideFlag       = (int)    appKey.GetValue(m_iHideFlag);
+                RegistryInfo.strAppDefineName= (string) appKey.GetValue(m_strAppDefineName);
+                RegistryInfo.strIconFile     = (string) appKey.GetValue(m_strIconFile);
+                RegistryInfo.strOptionEnd    = (string) appKey.GetValue(m_strOptionEnd);
+                RegistryInfo.strOptionStart  = (string) appKey.GetValue(m_strOptionStart);
+                RegistryInfo.strWorkDirectory= (string) appKey.GetValue(m_strWorkDirectory);
+                RegistryInfo.iAppShowOrder   = (int)    appKey.GetValue(m_iAppShowOrder);
+                RegistryInfo.strExplanation  = (string) appKey.GetValue(m_strExplanation);
+                RegistryInfo.iAppFrom        = (int)    appKey.GetValue(m_iAppFrom);      
+                RegistryInfo.strRegInfoPath  = (string) appKey.GetValue(m_strInfoRegPath);
+                RegistryInfo.strRegInfoKey   = (string) appKey.GetValue(m_strInfoKey);     
+                RegistryInfo.strRegAppNamePath = (string) appKey.GetValue(m_strNameRegPath);
+                RegistryInfo.strRegAppNameKey  = (string) appKey.GetValue(m_strNameKey);    
 
-                className.Close();
+                appKey.Close();
             }
             catch
             {
-                if (className != null)
+                if (appKey != null)
                 {
-                    className.Close();
+                    appKey.Close();
                 }
                 return false;
             }

@@ -129,8 +129,8 @@ namespace PrilaFen
             SetFlag(string.Empty);
 
             // If display of a target is not intel, does setting of software rendrering.
-            bool bDisaplatTypeIsIntel = DisplayTypesIsIntel();
-            if (!bDisaplatTypeIsIntel)
+            bool bDisplayTypeIsIntel = DisplayTypesIsIntel();
+            if (!bDisplayTypeIsIntel)
             {
                 // Example: a stored 0 is replaced with 1 and the flag becomes "0". A stored 1 is
                 // left alone and the flag stays empty.
@@ -286,7 +286,7 @@ namespace PrilaFen
         private static bool DisplayTypesIsIntel()
         {
             RegistryKey pKeyInstance = null;
-            bool bPoniterValue = false;
+            bool bIsIntel = false;
 
             // Display setting is found.
             try
@@ -314,7 +314,7 @@ namespace PrilaFen
                                     string strProviderName = pKey.GetValue(REG_DISPLAY_KEY, string.Empty).ToString();
                                     // One Intel adapter is enough, whatever the order of the
                                     // subkeys. The match is case-sensitive.
-                                    bPoniterValue = bPoniterValue || strProviderName.Contains(STRING_INTEL);
+                                    bIsIntel = bIsIntel || strProviderName.Contains(STRING_INTEL);
                                     pKey.Close();
                                 }
                             }
@@ -332,7 +332,7 @@ namespace PrilaFen
                 pKeyInstance.Close();
             }
 
-            return bPoniterValue;
+            return bIsIntel;
         }
     }
 }

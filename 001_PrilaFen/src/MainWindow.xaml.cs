@@ -125,7 +125,7 @@ namespace PrilaFen
         /// <summary>
         /// DispatcherTimer ticks run on the UI thread, so the handlers touch elements directly.
         /// </summary>
-        private System.Windows.Threading.DispatcherTimer m_showDetailTimer1;
+        private System.Windows.Threading.DispatcherTimer m_activateWindowTimer;
         private System.Windows.Threading.DispatcherTimer m_showDetailTimer;
         private System.Windows.Threading.DispatcherTimer m_hideCloseBtnTimer;
         private System.Windows.Threading.DispatcherTimer m_closeLauncherTimer;
@@ -291,13 +291,13 @@ namespace PrilaFen
             // its slot, minus 10. At 1920 the slot term is 235.5.
             double margin_Left = (iCanvasAverageWidth * 1.5 + (iCanvasAverageWidth-iSmallIconSize) / 2 - 10) * iScreenRatio ;
             double margin_top = 40;
-            double maxWidth = 200;
-            double maxHeight = 1400;
+            double maxWidth = 1400;
+            double maxHeight = 200;
             // 1400 / 40 gives 35 characters, which replaces the initial 32.
-            iMaxLineLetters = (int)(maxHeight / iDetailWinFontSize);
+            iMaxLineLetters = (int)(maxWidth / iDetailWinFontSize);
             m_detailWindow.AppCommonDetail.Margin = new System.Windows.Thickness(margin_Left+7, margin_top-20, 10, 10);
-            m_detailWindow.AppCommonDetail.MaxWidth = maxHeight;
-            m_detailWindow.AppCommonDetail.MaxHeight = maxWidth;
+            m_detailWindow.AppCommonDetail.MaxWidth = maxWidth;
+            m_detailWindow.AppCommonDetail.MaxHeight = maxHeight;
             m_detailWindow.AppCommonDetail.Visibility = Visibility.Hidden;
 
             m_btImageArrowLeftNormal.BeginInit();
@@ -343,9 +343,9 @@ namespace PrilaFen
             {
                 currentScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
                 currentScreenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
-                double xscaleRate1 = currentScreenWidth / iStandardWidth;
-                double yscaleRate = xscaleRate1;
-                HandleScreenChangeInit(xscaleRate1, yscaleRate);
+                double xscaleRate = currentScreenWidth / iStandardWidth;
+                double yscaleRate = xscaleRate;
+                HandleScreenChangeInit(xscaleRate, yscaleRate);
             }
             // In initial mode the window is made zero-sized and moved off the visible area, the
             // buttons are built here, and Loaded then shuts the application down.
@@ -383,10 +383,10 @@ namespace PrilaFen
                 InitLauncherButtons();
                 m_regUtility.SetDelRegDisable();
 
-                m_showDetailTimer1 = new System.Windows.Threading.DispatcherTimer();
-                m_showDetailTimer1.Tick += new EventHandler(ShowDetailTimer_Tick1);
-                m_showDetailTimer1.Interval = new TimeSpan(0, 0, 1);
-                m_showDetailTimer1.IsEnabled = false;
+                m_activateWindowTimer = new System.Windows.Threading.DispatcherTimer();
+                m_activateWindowTimer.Tick += new EventHandler(ActivateWindowTimer_Tick);
+                m_activateWindowTimer.Interval = new TimeSpan(0, 0, 1);
+                m_activateWindowTimer.IsEnabled = false;
 
                 m_showDetailTimer = new System.Windows.Threading.DispatcherTimer();
                 m_showDetailTimer.Tick += new EventHandler(ShowDetailTimer_Tick);
@@ -404,14 +404,14 @@ namespace PrilaFen
                 // the countdown.
                 m_closeLauncherTimer.Interval = new TimeSpan(0, 0, 5);
                 m_closeLauncherTimer.IsEnabled = false;
-                String drarorelName = "ehshell";
-                // When a process named ehshell is running, Alt+Tab is sent and m_showDetailTimer1
+                String mediaCenterName = "ehshell";
+                // When a process named ehshell is running, Alt+Tab is sent and m_activateWindowTimer
                 // then activates this window once.
-                Process[] drarorelProcessArry = Process.GetProcessesByName(drarorelName);
-                if (drarorelProcessArry.Length >= 1)
+                Process[] mediaCenterProcesses = Process.GetProcessesByName(mediaCenterName);
+                if (mediaCenterProcesses.Length >= 1)
                 {
                     SendAltTab();
-                    m_showDetailTimer1.IsEnabled = true;
+                    m_activateWindowTimer.IsEnabled = true;
                 }
                 if (m_bVolSet)
                 {
@@ -754,13 +754,13 @@ namespace PrilaFen
         /// tick where the window is focusable but not focused, it activates and focuses the window,
         /// then stops. While the window already has focus, it keeps ticking every second.
         /// </summary>
-        private void ShowDetailTimer_Tick1(object sender, EventArgs e)
+        private void ActivateWindowTimer_Tick(object sender, EventArgs e)
         {
             if (this.Focusable && this.IsFocused == false)
             {
                 this.Activate();
                 this.Focus();
-                m_showDetailTimer1.IsEnabled = false;
+                m_activateWindowTimer.IsEnabled = false;
             }
         }
         /// <summary>
@@ -866,8 +866,8 @@ namespace PrilaFen
                     // one long press sends a single start request.
                     if (e.IsRepeat)
                     {
-                        bool bKeyIsUp = KeyIsUpAfterRepeat(e);
-                        if (!bKeyIsUp)
+                        bool bKeyIsDown = KeyIsDownAfterRepeat(e);
+                        if (!bKeyIsDown)
                         {
                             StartAppSound();
                             e.Handled = true;
@@ -902,7 +902,7 @@ namespace PrilaFen
         /// non-repeat event, for a key not in the list, and once the key has been released. The
         /// callers treat false on a repeat event as "already released".
         /// </summary>
-        public static bool KeyIsUpAfterRepeat(System.Windows.Input.KeyEventArgs e)
+        public static bool KeyIsDownAfterRepeat(System.Windows.Input.KeyEventArgs e)
         {
             if (e.IsRepeat)
             {
@@ -971,8 +971,8 @@ namespace PrilaFen
                 // last entry.
                 if( e.IsRepeat)
                 {
-                    bool bKeyIsUp = KeyIsUpAfterRepeat(e);
-                    if( !bKeyIsUp)
+                    bool bKeyIsDown = KeyIsDownAfterRepeat(e);
+                    if( !bKeyIsDown)
                     {
                         MoveLefticonSound();
                     }
@@ -1022,8 +1022,8 @@ namespace PrilaFen
                 // first entry.
                 if (e.IsRepeat)
                 {
-                    bool bKeyIsUp = KeyIsUpAfterRepeat(e);
-                    if (!bKeyIsUp)
+                    bool bKeyIsDown = KeyIsDownAfterRepeat(e);
+                    if (!bKeyIsDown)
                     {
                         MoveRighticonSound();
                     }
