@@ -99,12 +99,12 @@ namespace DRAROREL_Setting
         {
             List<SkeyStruct> SkeyInfoList = new List<SkeyStruct>();
 
-            bool blEable = false;
+            bool blEnable = false;
             bool blResult = false;
 
-            blEable = GetSkeyHkmList(ref SkeyInfoList);           
+            blEnable = GetSkeyHkmList(ref SkeyInfoList);           
             
-            if (blEable == false)
+            if (blEnable == false)
             {
                 return false;
             }
@@ -176,8 +176,8 @@ namespace DRAROREL_Setting
                     {
                         SkeyStruct RegistryInfo = new SkeyStruct();
                         RegistryInfo.strAppName = str;
-                        bool blEaable = ReadAppValue(HkmAppKey, str, ref RegistryInfo);
-                        if (blEaable == true)
+                        bool blEnable = ReadAppValue(HkmAppKey, str, ref RegistryInfo);
+                        if (blEnable == true)
                         {
                             vRegSkeyInfoList.Add(RegistryInfo);
                         }

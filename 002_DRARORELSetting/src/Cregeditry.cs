@@ -122,10 +122,10 @@ namespace DRAROREL_Setting
             }
 
             //从用户的列表中取出进入【应用程序列表】中去。区分新旧以及排序
-            bool ComMp = false;
+            bool bFound = false;
             for (int i = 0; i < vXmlInfoListUser.Count; i++)
             {
-                ComMp = false;
+                bFound = false;
                 // Matching is by AppId, with case ignored as in registry key names (Mono's
                 // registry gives them back in lower case). The first stored entry with the same id
                 // wins and the rest are ignored.
@@ -146,25 +146,25 @@ namespace DRAROREL_Setting
                             {
                                 vXmlInfoListUser[i].iAppShowOrder = OldApps[j].iAppShowOrder;
                                 m_vRegistryInfoListUser.Add(vXmlInfoListUser[i]);
-                                ComMp = true;
+                                bFound = true;
                                 break;
                             }
                         }
                         m_vRegistryInfoListUser.Add(OldApps[j]);
-                        ComMp = true;
+                        bFound = true;
                         break;
                     }
                 }
                 // An application not found in the registry gets order 10. It therefore sorts after
                 // stored entries with a smaller order and is renumbered later.
-                if (!ComMp)
+                if (!bFound)
                 {
                     vXmlInfoListUser[i].iAppShowOrder = 10;
                     m_vRegistryInfoListUser.Add(vXmlInfoListUser[i]);
                 }
             }
-            bool m_IsCheckVRLVisible = false;
-            int nFlag = -1;
+            bool bIsLensExist = false;
+            int nMcePos = -1;
             //删掉麦步和lens
             for (int i = 0; i < m_vRegistryInfoListUser.Count; i++)
             {
@@ -172,27 +172,27 @@ namespace DRAROREL_Setting
                 // drive-prefixed paths that GetFullPath builds.
                 if (GetFullPath(m_strLensPath) == m_vRegistryInfoListUser[i].strAppPath)
                 {
-                    m_IsCheckVRLVisible = true;
+                    bIsLensExist = true;
                 }
                 // Only the last matching non-UserDefine entry is recorded, so at most one entry is
                 // removed below.
                 if (GetFullPath(m_strMcePath) == m_vRegistryInfoListUser[i].strAppPath && m_vRegistryInfoListUser[i].strAppId != "UserDefine")
                 {
-                    nFlag = i;
+                    nMcePos = i;
                 }
 
             }
             // The matched entry is kept only when the other path was absent and CheckHardware
             // reports true. In every other case it is removed.
-            if (nFlag != -1)
+            if (nMcePos != -1)
             {
-                if (m_IsCheckVRLVisible != true && CheckHardware() == true)
+                if (bIsLensExist != true && CheckHardware() == true)
                 {
 
                 }
                 else
                 {
-                    m_vRegistryInfoListUser.RemoveAt(nFlag);
+                    m_vRegistryInfoListUser.RemoveAt(nMcePos);
                 }
             }
 

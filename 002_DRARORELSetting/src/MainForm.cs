@@ -1193,93 +1193,93 @@ namespace DRAROREL_Setting
 				{
 					// Only the user-selected entry gets an edit button. iUserDefinePicRow records
 					// its row so that btnAdd_Click can find its icon later.
-					System.Windows.Forms.Button b1 = new System.Windows.Forms.Button();
-					b1.Text = "編集";
-					b1.Width = 64;
-					b1.Height = 24;
-					b1.TabStop = false;
-					b1.BackColor = System.Drawing.SystemColors.Control;
-					b1.Font = this.Font;
-					b1.Click += new System.EventHandler(this.btnAdd_Click);
-					ListView_Main.AddEmbeddedControl(b1, 2, iCount);	
+					System.Windows.Forms.Button btnEdit = new System.Windows.Forms.Button();
+					btnEdit.Text = "編集";
+					btnEdit.Width = 64;
+					btnEdit.Height = 24;
+					btnEdit.TabStop = false;
+					btnEdit.BackColor = System.Drawing.SystemColors.Control;
+					btnEdit.Font = this.Font;
+					btnEdit.Click += new System.EventHandler(this.btnAdd_Click);
+					ListView_Main.AddEmbeddedControl(btnEdit, 2, iCount);	
 					//ユーザー選択アプリケーション画像の位置を獲得
 					iUserDefinePicRow = iCount;
 				}
 
                 //上移動ボタンを生成
-                Button b2 = new System.Windows.Forms.Button();
-                b2.TabStop = false;
+                Button btnUp = new System.Windows.Forms.Button();
+                btnUp.TabStop = false;
                 
                 //ボタンイメージを設定
-                b2.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[1]);
+                btnUp.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[1]);
 
                 //ボタン持ち色を設定
-                b2.BackColor = System.Drawing.SystemColors.Control;
-                b2.Width = 24;
-                b2.Height = 24;
+                btnUp.BackColor = System.Drawing.SystemColors.Control;
+                btnUp.Width = 24;
+                btnUp.Height = 24;
                 // On first load this is still the designer font, since InitMainUIFont runs later
                 // in MainForm_Load. When btnReset_Click rebuilds the list, the buttons pick up the
                 // font set by then.
-                b2.Font = this.Font;
+                btnUp.Font = this.Font;
 
                 //上移動ボタンはマウスが上がる時の処理を加える
-                b2.MouseEnter += new System.EventHandler(this.b1_MouseEnter);
+                btnUp.MouseEnter += new System.EventHandler(this.btnUp_MouseEnter);
 
                 //上移動ボタンはマウスが離れる時の処理を加える
-                b2.MouseLeave += new System.EventHandler(this.b1_MouseLeave);
+                btnUp.MouseLeave += new System.EventHandler(this.btnUp_MouseLeave);
 
                 //上移動ボタンはマウスが押される時の処理を加える
-                b2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.b1_MouseDown);
+                btnUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnUp_MouseDown);
 
                 //上移動ボタンはマウス放される時の処理を加える
-                b2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.b1_MouseUp);
+                btnUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnUp_MouseUp);
 
                 //上移動ボタンはクリックされる時の処理を加える
-                b2.Click += new System.EventHandler(this.btnUp_Click);
+                btnUp.Click += new System.EventHandler(this.btnUp_Click);
 
                 //先頭行の場合は上移動ボタンを無効にする
                 if (iCount == 0)
 				{
 					// The top row cannot move up, so it starts with the disabled image and state.
-					b2.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[0]);
-					b2.Enabled = false;
+					btnUp.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[0]);
+					btnUp.Enabled = false;
 				}
-				ListView_Main.AddEmbeddedControl(b2, 3, iCount);
+				ListView_Main.AddEmbeddedControl(btnUp, 3, iCount);
 
                 //下移動ボタンを生成
-                Button b3 = new System.Windows.Forms.Button();
-				b3.TabStop = false;
-				b3.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[1]);
-				b3.BackColor = System.Drawing.SystemColors.Control;
-				b3.Width = 24;
-				b3.Height = 24;
-				b3.Font = this.Font;
+                Button btnDown = new System.Windows.Forms.Button();
+				btnDown.TabStop = false;
+				btnDown.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[1]);
+				btnDown.BackColor = System.Drawing.SystemColors.Control;
+				btnDown.Width = 24;
+				btnDown.Height = 24;
+				btnDown.Font = this.Font;
 
                 //下移動ボタンはマウスが上がる時の処理を加える
-                b3.MouseEnter += new System.EventHandler(this.b2_MouseEnter);
+                btnDown.MouseEnter += new System.EventHandler(this.btnDown_MouseEnter);
 
                 //下移動ボタンはマウスが離れる時の処理を加える
-                b3.MouseLeave += new System.EventHandler(this.b2_MouseLeave);
+                btnDown.MouseLeave += new System.EventHandler(this.btnDown_MouseLeave);
 
                 //下移動ボタンはマウスが押される時の処理を加える
-                b3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.b2_MouseDown);
+                btnDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnDown_MouseDown);
 
                 //下移動ボタンはマウス放される時の処理を加える
-                b3.MouseUp += new System.Windows.Forms.MouseEventHandler(this.b2_MouseUp);
+                btnDown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnDown_MouseUp);
 
                 //下移動ボタンはクリックされる時の処理を加える
-                b3.Click += new System.EventHandler(this.btnDown_Click);
+                btnDown.Click += new System.EventHandler(this.btnDown_Click);
 
                 //最終行の場合は下移動ボタンを無効にする
                 if (iCount == m_vRegistryInfoList.Count - 1)
 				{
 					// The last row cannot move down. With a single entry, both arrow buttons on
 					// row 0 start disabled.
-					b3.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[0]);
-					b3.Enabled = false;
+					btnDown.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[0]);
+					btnDown.Enabled = false;
 				}
 
-				ListView_Main.AddEmbeddedControl(b3, 4, iCount);
+				ListView_Main.AddEmbeddedControl(btnDown, 4, iCount);
 
                 //アイコンを生成
                 System.Windows.Forms.PictureBox pictureBox = new System.Windows.Forms.PictureBox();
@@ -1364,79 +1364,79 @@ namespace DRAROREL_Setting
 				AMBListView_Main.Items.Add(aItem);
 
 				//編集ボタン作成
-				Button b1 = new System.Windows.Forms.Button();
-				b1.Text = m_stringProvider.MainForm_BtnEdit;
+				Button btnEdit = new System.Windows.Forms.Button();
+				btnEdit.Text = m_stringProvider.MainForm_BtnEdit;
 				// The width and font size come from localization strings. Convert.ToInt32 throws
 				// FormatException if a string is not a whole number.
-				b1.Width = Convert.ToInt32(m_stringProvider.MainForm_b3_Width);
-				b1.Height = 24;
-				b1.TabStop = false;
-				b1.BackColor = System.Drawing.SystemColors.Control;
-				b1.Font = new Font(m_stringProvider.Font, Convert.ToInt32(m_stringProvider.ListViewButtonEdit_FontSize));
-				b1.Click += new System.EventHandler(this.btnVALBERIOAdd_Click);
-				AMBListView_Main.AddEmbeddedControl(b1, 2, iCount);
+				btnEdit.Width = Convert.ToInt32(m_stringProvider.MainForm_b3_Width);
+				btnEdit.Height = 24;
+				btnEdit.TabStop = false;
+				btnEdit.BackColor = System.Drawing.SystemColors.Control;
+				btnEdit.Font = new Font(m_stringProvider.Font, Convert.ToInt32(m_stringProvider.ListViewButtonEdit_FontSize));
+				btnEdit.Click += new System.EventHandler(this.btnVALBERIOAdd_Click);
+				AMBListView_Main.AddEmbeddedControl(btnEdit, 2, iCount);
 				
 				//上移動ボタン生成
-				Button b2 = new System.Windows.Forms.Button();
-				b2.TabStop = false;
-				b2.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[1]);
-				b2.BackColor = System.Drawing.SystemColors.Control;
-				b2.Width = 24;
-				b2.Height = 24;
-				b2.Font = this.Font;
+				Button btnUp = new System.Windows.Forms.Button();
+				btnUp.TabStop = false;
+				btnUp.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[1]);
+				btnUp.BackColor = System.Drawing.SystemColors.Control;
+				btnUp.Width = 24;
+				btnUp.Height = 24;
+				btnUp.Font = this.Font;
                 //上移動ボタンはマウスが上がる時の処理を加える
-                b2.MouseEnter += new System.EventHandler(this.b1_MouseEnter);
+                btnUp.MouseEnter += new System.EventHandler(this.btnUp_MouseEnter);
 
                 //上移動ボタンはマウスが離れる時の処理を加える
-                b2.MouseLeave += new System.EventHandler(this.b1_MouseLeave);
+                btnUp.MouseLeave += new System.EventHandler(this.btnUp_MouseLeave);
 
                 //上移動ボタンはマウスが押される時の処理を加える
-                b2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.b1_MouseDown);
+                btnUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnUp_MouseDown);
 
                 //上移動ボタンはマウス放される時の処理を加える
-                b2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.b1_MouseUp);
+                btnUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnUp_MouseUp);
 
                 //上移動ボタンはクリックされる時の処理を加える
-                b2.Click += new System.EventHandler(this.upButton_Click);
+                btnUp.Click += new System.EventHandler(this.upButton_Click);
 				// The top launcher row starts with a disabled up button.
 				if (iCount == 0)
 				{
-					b2.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[0]);
-					b2.Enabled = false;
+					btnUp.Image = System.Drawing.Image.FromFile(m_strIconPath_Up[0]);
+					btnUp.Enabled = false;
 				}
-				AMBListView_Main.AddEmbeddedControl(b2, 3, iCount);
+				AMBListView_Main.AddEmbeddedControl(btnUp, 3, iCount);
 
                 //下移動ボタン生成
-                Button b3 = new System.Windows.Forms.Button();
-				b3.TabStop = false;
-				b3.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[1]);
-				b3.BackColor = System.Drawing.SystemColors.Control;
-				b3.Width = 24;
-				b3.Height = 24;
-				b3.Font = this.Font;
+                Button btnDown = new System.Windows.Forms.Button();
+				btnDown.TabStop = false;
+				btnDown.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[1]);
+				btnDown.BackColor = System.Drawing.SystemColors.Control;
+				btnDown.Width = 24;
+				btnDown.Height = 24;
+				btnDown.Font = this.Font;
 
                 //下移動ボタンはマウスが上がる時の処理を加える
-                b3.MouseEnter += new System.EventHandler(this.b2_MouseEnter);
+                btnDown.MouseEnter += new System.EventHandler(this.btnDown_MouseEnter);
 
                 //下移動ボタンはマウスが離れる時の処理を加える
-                b3.MouseLeave += new System.EventHandler(this.b2_MouseLeave);
+                btnDown.MouseLeave += new System.EventHandler(this.btnDown_MouseLeave);
 
                 //下移動ボタンはマウスが押される時の処理を加える
-                b3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.b2_MouseDown);
+                btnDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnDown_MouseDown);
 
                 //下移動ボタンはマウス放される時の処理を加える
-                b3.MouseUp += new System.Windows.Forms.MouseEventHandler(this.b2_MouseUp);
+                btnDown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnDown_MouseUp);
 
                 //下移動ボタンはクリックされる時の処理を加える
-                b3.Click += new System.EventHandler(this.downButton_Click);
+                btnDown.Click += new System.EventHandler(this.downButton_Click);
 				// The last launcher row starts with a disabled down button. With one entry, both
 				// are disabled.
 				if (iCount == m_vVALBERIORegistryInfoList.Count - 1)
 				{
-					b3.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[0]);
-					b3.Enabled = false;
+					btnDown.Image = System.Drawing.Image.FromFile(m_strIconPath_Down[0]);
+					btnDown.Enabled = false;
 				}
-				AMBListView_Main.AddEmbeddedControl(b3, 4, iCount);
+				AMBListView_Main.AddEmbeddedControl(btnDown, 4, iCount);
 
                 //アプリケーションアイコン
                 System.Windows.Forms.PictureBox pictureBox = new System.Windows.Forms.PictureBox();
@@ -1852,7 +1852,7 @@ namespace DRAROREL_Setting
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b1_MouseEnter(object sender, System.EventArgs e)
+		private void btnUp_MouseEnter(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Up[2]);
 		}
@@ -1862,67 +1862,67 @@ namespace DRAROREL_Setting
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b1_MouseLeave(object sender, System.EventArgs e)
+		private void btnUp_MouseLeave(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = Image.FromFile(m_strIconPath_Up[1]);
 		}
 
 		/// <summary>
-		///  b1_MouseDownイベント「上移動」ボタン
+		///  btnUp_MouseDownイベント「上移動」ボタン
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b1_MouseDown(object sender, System.EventArgs e)
+		private void btnUp_MouseDown(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Up[3]);
 		}
 
 		/// <summary>
-		///  b1_MouseUpイベント「上移動」ボタン
+		///  btnUp_MouseUpイベント「上移動」ボタン
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b1_MouseUp(object sender, System.EventArgs e)
+		private void btnUp_MouseUp(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Up[2]);
 		}
 
 		/// <summary>
-		///  b2_MouseEnterイベント「下移動」ボタン
+		///  btnDown_MouseEnterイベント「下移動」ボタン
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b2_MouseEnter(object sender, System.EventArgs e)
+		private void btnDown_MouseEnter(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Down[2]);
 		}
 
 		/// <summary>
-		///  b2_MouseLeaveイベント
+		///  btnDown_MouseLeaveイベント
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b2_MouseLeave(object sender, System.EventArgs e)
+		private void btnDown_MouseLeave(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Down[1]);
 		}
 
 		/// <summary>
-		///  b2_MouseDownイベント「下移動」ボタン
+		///  btnDown_MouseDownイベント「下移動」ボタン
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b2_MouseDown(object sender, System.EventArgs e)
+		private void btnDown_MouseDown(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Down[3]);
 		}
 
 		/// <summary>
-		///  b2_MouseUpイベント「下移動」ボタン
+		///  btnDown_MouseUpイベント「下移動」ボタン
 		/// </summary>
 		/// <param name="sender">イベントを処理するオブジェクト</param>
 		/// <param name="e">イベントデータ</param>
-		private void b2_MouseUp(object sender, System.EventArgs e)
+		private void btnDown_MouseUp(object sender, System.EventArgs e)
 		{
 			(sender as System.Windows.Forms.Button).Image = System.Drawing.Image.FromFile(m_strIconPath_Down[2]);
 		}
