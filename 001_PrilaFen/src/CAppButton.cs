@@ -210,8 +210,7 @@ namespace PrilaFen
             DoubleAnimation doubleAnimation = new DoubleAnimation(1.0, 0.0, new Duration(TimeSpan.FromSeconds(0.4)));
             DoubleAnimation d_toVisible = new DoubleAnimation(0.0, 1.0, new Duration(TimeSpan.FromSeconds(0.4)));
 
-            int iStatusFlag = moveStatusFlag;
-            switch (iStatusFlag)
+            switch (moveStatusFlag)
             {
                 case 1: //from_small_icon_to_focus;
                     this.smallIamge.BeginAnimation(UIElement.OpacityProperty, doubleAnimation);
@@ -380,9 +379,7 @@ namespace PrilaFen
             DoubleAnimation d_toHInvisible = new DoubleAnimation(1.0, 0.0, new Duration(TimeSpan.FromSeconds(0.25)));
             DoubleAnimation d_toVisible = new DoubleAnimation(0.0, 1.0, new Duration(TimeSpan.FromSeconds(0.25)));
 
-            int iStatusFlag = moveStatusFlag;
-
-            switch (iStatusFlag)
+            switch (moveStatusFlag)
             {
                 case 1: //from_small_icon_to_focus;
                     this.smallIamge.BeginAnimation(UIElement.OpacityProperty, d_toHInvisible);
@@ -491,9 +488,7 @@ namespace PrilaFen
             DoubleAnimation d_toHInvisible = new DoubleAnimation(1.0, 0.0, new Duration(TimeSpan.FromSeconds(0.25)));
             DoubleAnimation d_toVisible = new DoubleAnimation(0.0, 1.0, new Duration(TimeSpan.FromSeconds(0.25)));
 
-            int iStatusFlag = moveStatusFlag;
-
-            switch (iStatusFlag)
+            switch (moveStatusFlag)
             {
                 case 1: //from_small_icon_to_focus;
                     // Opacity is assigned here, not animated. An opacity animation still holding

@@ -890,7 +890,7 @@ namespace PrilaFen
                     if( bShow    && bUserDefine  != false && m_vActiveAppInfoList[n].iAppFrom == 1 )
                     {
                         //自定义软件的配置文件是用了，显示处理
-                        if( m_vActiveAppInfoList[n].iHideFlag == Convert.ToInt32( iShow ) )
+                        if( m_vActiveAppInfoList[n].iHideFlag == iShow )
                         {
                             bool bExist = File.Exists(m_vActiveAppInfoList[n].strAppPath);
                             if (bExist) {
@@ -1021,7 +1021,7 @@ namespace PrilaFen
                         InsertApp(m_vDefaultInfoList[i], m_AppInfoReg);
                         
                         //将存在的作为可读入列表保存
-                        if (Convert.ToInt32(iShow) == m_vDefaultInfoList[i].iHideFlag) {
+                        if (iShow == m_vDefaultInfoList[i].iHideFlag) {
                             m_vRegistryInfoList.Add(m_vDefaultInfoList[i]);
                         }
                     }
@@ -1032,7 +1032,7 @@ namespace PrilaFen
                 InsertApp(m_vDefaultInfoList[m_vDefaultInfoList.Count-1], m_AppInfoReg);
 
                     //将存在的作为可读入列表保存
-                    if( Convert.ToInt32(iShow) == m_vDefaultInfoList[m_vDefaultInfoList.Count-1].iHideFlag )
+                    if( iShow == m_vDefaultInfoList[m_vDefaultInfoList.Count-1].iHideFlag )
                     {
                         m_vRegistryInfoList.Add( m_vDefaultInfoList[m_vDefaultInfoList.Count-1] );
                     }
@@ -1599,7 +1599,7 @@ namespace PrilaFen
 
             // LockBits presents the pixels as 32 bits each, 4 bytes per pixel. A 256 × 256 icon
             // copies 262,144 bytes.
-            int numBytes = (int)bmp.Width * (int)bmp.Height * 4;
+            int numBytes = bmp.Width * bmp.Height * 4;
             byte[] argbValues = new byte[numBytes];
             Marshal.Copy(ptr, argbValues, 0, numBytes);
             
@@ -1696,9 +1696,7 @@ namespace PrilaFen
             //
             //完成路径组成
             //
-            string tpath;
-            tpath = systemPath;
-            string[] strsource        = tpath.Split(new Char[] {':'});
+            string[] strsource        = systemPath.Split(new Char[] {':'});
             string str          = strsource[0];
 
             //飧值PATH组成

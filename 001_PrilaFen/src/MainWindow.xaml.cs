@@ -260,7 +260,7 @@ namespace PrilaFen
             // Ten slots share what is left of the design width after the name area: (1920 - 350) /
             // 10 = 157. Width is still the 1920 design value here. Screen scaling comes later as a
             // ScaleTransform on MainCanvas, so all layout stays in design units.
-            iCanvasAverageWidth = (double)((this.Width-0-iAppDefNameLength)/10);
+            iCanvasAverageWidth = (this.Width - iAppDefNameLength) / iLauncherAppCount;
             this.Background = new System.Windows.Media.SolidColorBrush();
             ((System.Windows.Media.SolidColorBrush)this.Background).Color = System.Windows.Media.Color.FromRgb(0, 0, 0);
             ((System.Windows.Media.SolidColorBrush)this.Background).Opacity = iMainWinOpacity;
@@ -725,11 +725,11 @@ namespace PrilaFen
         /// </summary>
         private void HideCloseBtnTimer_Tick(object sender, EventArgs e)
         {
-            if (this.closeBtnImage_over.Opacity == (double)1)
+            if (this.closeBtnImage_over.Opacity == 1)
             {
                 // Only opacity changes, so the close button keeps receiving mouse events while it
                 // is invisible.
-                this.closeBtnImage_over.Opacity = (double)0;
+                this.closeBtnImage_over.Opacity = 0;
             }
             this.LeftArrowIamge.Source = m_btImageArrowLeftNormal;
             this.RightArrowIamge.Source = m_btImageArrowRightNormal;
@@ -771,12 +771,10 @@ namespace PrilaFen
         /// </summary>
         private void ShowDetailTimer_Tick(object sender, EventArgs e)
         {
-            int iCurBtnId = iCurFocusBtnId;
-            String strCurSelAppId = m_vAppBtnList[iCurBtnId - 1].AppName;
             m_showDetailTimer.IsEnabled = false;
 
             m_detailWindow.AppCommonDetail.Text = "";
-            m_detailWindow.AppCommonDetail.Text = m_vRegistryInfoList[iCurBtnId - 1].strExplanation;
+            m_detailWindow.AppCommonDetail.Text = m_vRegistryInfoList[iCurFocusBtnId - 1].strExplanation;
             
             m_detailWindow.AppCommonDetail.BeginAnimation(TextBlock.OpacityProperty, m_detailInfoAnimation);
             m_detailWindow.AppCommonDetail.Visibility = Visibility.Visible;
@@ -2089,8 +2087,7 @@ namespace PrilaFen
             string strProFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             string[] strDisk = strProFiles.Split(':');
             
-            string strRetPath = null;
-            strRetPath = strDisk[0];
+            string strRetPath = strDisk[0];
             strRetPath += ":";
             strRetPath += strInPath.Trim();
             return strRetPath;

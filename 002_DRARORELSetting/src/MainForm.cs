@@ -2806,10 +2806,9 @@ namespace DRAROREL_Setting
 		{
 			//プログラムがインストールされているパスを取得
             string strTemp = System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-			string strTempValue = strTemp;
 			
             //:文字を区切り文字として配列を取得
-			string[] strArray = strTempValue.Split(new char[] { ':' });
+			string[] strArray = strTemp.Split(new char[] { ':' });
 			// Only the part before the first colon is kept: "C:\Program Files" gives "C:\".
 			string strDrive = strArray[0];
 			strDrive += ":\\";

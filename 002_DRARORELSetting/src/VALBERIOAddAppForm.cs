@@ -202,10 +202,9 @@ namespace DRAROREL_Setting
         {
             // 得到操作系统安装的路径，然后得到系统的盘符
             string strProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string strProgramFilesTemp = strProgramFiles;
             // Keeps the drive letter of Program Files, e.g. C:\Program Files gives C, and then
             // C:\.
-            string[] string_ProgramFilesTemp = strProgramFilesTemp.Split(':');
+            string[] string_ProgramFilesTemp = strProgramFiles.Split(':');
             string strSysPath = string_ProgramFilesTemp[0];         // 操作系统所在盘符
             strSysPath += @":\";
 
@@ -294,7 +293,7 @@ namespace DRAROREL_Setting
             {
                 // Needs RegistryObj to be set, like the calls in Shown. A program without an
                 // icon shows the default image instead, as in btnBrowse_Click.
-                pbAppIcon.Image = (Image)m_registryObj.getBmpfromICON(tbExePath.Text, m_iIconSize, m_iIconSize);
+                pbAppIcon.Image = m_registryObj.getBmpfromICON(tbExePath.Text, m_iIconSize, m_iIconSize);
                 if (pbAppIcon.Image == null)
                 {
                     pbAppIcon.Image = (Image)pbSonyIcon.Image.Clone();

@@ -1634,8 +1634,7 @@ namespace DRAROREL_Setting
             {
                 try
                 {
-                    StructAppInfo appInfoToSave = appInfo;
-                    if (!InsertApp(appInfoToSave, key))
+                    if (!InsertApp(appInfo, key))
                     {
                         key.Close();
                         return false;
