@@ -851,7 +851,7 @@ namespace PrilaFen
                 if( m_vXmlAppInfoList[i].strAppId.Trim()  == "UserDefine" )
                 {
                     m_vXmlAppInfoList[i].iAppFrom    = 1;
-                    m_vXmlAppInfoList[i].iHideFlag = 1;
+                    m_vXmlAppInfoList[i].iHideFlag = iHide;
 
                     //如果错误，作为用户自定义软件
                     m_vReadAppInfoList.Add( m_vXmlAppInfoList[i]);

@@ -242,8 +242,8 @@ namespace PrilaFen
 
             // Bar and detail-window heights as fractions of the 1920 design width (150 and 310).
             // They keep their proportions when the window width follows the screen.
-            iYtoXRate = (double)(150.0 / 1920.0);
-            iYtoXRate_DetailWin = (double)(310.0 / 1920.0);
+            iYtoXRate = iLauncherHeight / iStandardWidth;
+            iYtoXRate_DetailWin = iDetailWinHeight / iStandardWidth;
             this.Top=0;
             this.Left=0;
             this.Width=iStandardWidth;

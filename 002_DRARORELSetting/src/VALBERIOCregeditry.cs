@@ -256,7 +256,7 @@ namespace DRAROREL_Setting
             if (AppInfo.iIconID == iDefaultIcon)
             {
                 AppInfo.iHideFlag = iHide;
-                if (1 == AppInfo.iIconFlag)
+                if (iUseAppIcon == AppInfo.iIconFlag)
                 {
                     // Packs as IconNo + 20, so CheckIcon can recover the same number later.
                     AppInfo.iIconID = AppInfo.iIconNo + iCustom;
@@ -288,7 +288,7 @@ namespace DRAROREL_Setting
                     if (CheckFileExist(strPath))
                     {
                         // The file exists, so the entry is shown even if it was hidden before.
-                        AppInfoList[i].iHideFlag = 0;
+                        AppInfoList[i].iHideFlag = iShow;
                         CheckIcon(AppInfoList[i]);
                     }
 
@@ -326,7 +326,7 @@ namespace DRAROREL_Setting
                             break;
                     }
 
-                    AppInfoList[i].iHideFlag = 1;
+                    AppInfoList[i].iHideFlag = iHide;
                 }
             }
 
@@ -731,7 +731,7 @@ namespace DRAROREL_Setting
         {
             for (int i = 0; i < AppInfoList.Count; i++)
             {
-                if (AppInfoList[i].iHideFlag == 0)
+                if (AppInfoList[i].iHideFlag == iShow)
                 {
                     AppShownInfoList.Add(AppInfoList[i]);
                 }
@@ -832,7 +832,7 @@ namespace DRAROREL_Setting
                 if (vXmlApps[i].strAppId.Trim() == "UserDefine")
                 {
                     vXmlApps[i].iAppFrom = 1;
-                    vXmlApps[i].iHideFlag = 1;
+                    vXmlApps[i].iHideFlag = iHide;
                     vecFinalList.Add(vXmlApps[i]);
                     continue;
                 }
